@@ -1,0 +1,154 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Copies the sprite's texture into a new texture shown by the renderer, then reveals or clears
+/// source rows in bands.
+/// </summary>
+public class ShowPixels : MonoBehaviour {
+
+	Sprite originalSprite;
+	Texture2D originalSpriteTexture;
+	Texture2D originalTextureDummy;
+	Texture2D maskedSprite;
+	Color[] colorPixel;
+    public int constIncrement = 5;
+	 float jump;
+	private float i;
+	#region Props
+
+	public bool WantToEmpty = false;
+
+	#endregion
+	void Awake()
+	{
+	}
+
+	void OnEnable()
+	{
+		// false starts fully transparent and fills upward. true starts fully drawn, with cursor i
+		// at the top for clearing downward.
+		if (!WantToEmpty) {
+			CreateDummySprite ();
+		} else {
+			CreateDummySpriteWithSprite();
+			i = maskedSprite.height;
+		}
+		// Band height from integer division. Example: height 512 and constIncrement 5 give 102
+		// rows. constIncrement above the height gives 0, and the loops never advance.
+		jump = maskedSprite.height/constIncrement;
+	}
+
+	public void CreateDummySprite ()
+	{
+		originalSprite = GetComponent<SpriteRenderer> ().sprite;
+		originalSpriteTexture = originalSprite.texture;
+		int wid = originalSpriteTexture.width;
+		int hi = originalSpriteTexture.height;
+		originalTextureDummy = new Texture2D (wid, hi, TextureFormat.ARGB32, false);
+		Color[]	colors = originalSprite.texture.GetPixels(0, 0, wid, hi);
+		for (int i = 0; i < colors.Length; i++) {
+			colors [i].a = 0;
+		}
+		originalTextureDummy.SetPixels (colors);
+		originalTextureDummy.Apply ();
+		GetComponent<SpriteRenderer> ().sprite = Sprite.Create (originalTextureDummy, originalSprite.rect, new Vector2 (0.5f, 0.5f), 100);
+		maskedSprite = GetComponent<SpriteRenderer> ().sprite.texture;
+	}
+
+	public void CreateDummySpriteWithSprite()
+	{
+		originalSprite = GetComponent<SpriteRenderer> ().sprite;
+		originalSpriteTexture = originalSprite.texture;
+		int wid = originalSpriteTexture.width;
+		int hi = originalSpriteTexture.height;
+		originalTextureDummy = new Texture2D (wid, hi, TextureFormat.ARGB32, false);
+		Color[]	colors = originalSprite.texture.GetPixels(0, 0, wid, hi);
+
+		originalTextureDummy.SetPixels (colors);
+		originalTextureDummy.Apply ();
+		GetComponent<SpriteRenderer> ().sprite = Sprite.Create (originalTextureDummy, originalSprite.rect, new Vector2 (0.5f, 0.5f), 100);
+		maskedSprite = GetComponent<SpriteRenderer> ().sprite.texture;
+	}
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+
+	public void LoadDumySpriteAndFiiling()
+	{
+		CreateDummySprite ();
+		StartFiling ();
+	}
+	public void StartFiling(){
+		StartCoroutine (Pixel ());
+	}
+
+	/// <summary>
+	/// Copies one band of source rows per frame, bottom to top.
+	/// </summary>
+	public IEnumerator Pixel(){
+		for (float i = 0; i < maskedSprite.height; i = i + jump){
+			colorPixel = originalSpriteTexture.GetPixels (0, (int)i, maskedSprite.width, (int)jump);
+			maskedSprite.SetPixels (0, (int)i, maskedSprite.width, (int)jump, colorPixel);
+			maskedSprite.Apply ();
+			yield return null;
+		}
+		StopCoroutine (Pixel());
+	}
+
+
+	/// <summary>
+	/// Clears one band per frame from the top down by writing source rows with alpha 0.
+	/// </summary>
+	public IEnumerator PixelrReverse(){
+		for(float i = maskedSprite.height; i > 0; i = i - jump){
+			for (int j = (int)i; j > i - jump; j--) {
+				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
+				for (int k = 0; k < colorPixel.Length; k++) {
+					colorPixel [k].a = 0;
+				}
+				maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
+			}
+			maskedSprite.Apply ();
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Reveals one band from cursor i per call and skips rows past the top. Calls after i passes
+	/// the height do nothing.
+	/// </summary>
+	public void PixelbyPixel(){
+		if (i <= maskedSprite.height) {
+			for(int j = (int)i; j < jump + i; j++){
+				if(j < maskedSprite.height){
+					colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
+					maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
+				}
+			}
+			maskedSprite.Apply ();
+			i = i + jump;
+		}
+	}
+	/// <summary>
+	/// Clears the band below cursor i per call. It stops once i is 5 or less.
+	/// </summary>
+	public void PixelbyPixelReverse(){
+		if(i > 5) 
+		{
+			for (float j = i; j > i - jump; j--) {
+				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
+				for (int k = 0; k < colorPixel.Length; k++) {
+					colorPixel [k].a = 0;
+				}
+				maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
+			}
+			maskedSprite.Apply ();
+			i = i - jump;
+		}
+	}
+
+}
