@@ -74,8 +74,20 @@ public class maskapplying : MonoBehaviour {
 		spritechk = true;
 	}
 
+	/// <summary>
+	/// Puts a fresh, unpainted copy of the renderer's current sprite on the renderer, so the layer
+	/// of a new design starts clean.
+	/// </summary>
 	public void CreateDummySprite() {
-
+		originalSprite = GetComponent<SpriteRenderer>().sprite;
+		originalSpriteTexture = originalSprite.texture;
+		int width = originalSpriteTexture.width;
+		int height = originalSpriteTexture.height;
+		maskedSpriteTexture = new Texture2D(width, height, TextureFormat.ARGB32, false);
+		maskedSpriteTexture.SetPixels(originalSpriteTexture.GetPixels(0, 0, width, height));
+		maskedSpriteTexture.Apply();
+		isTextureApplied = false;
+		GetComponent<SpriteRenderer>().sprite = Sprite.Create(maskedSpriteTexture, originalSprite.rect, new Vector2(0.5f, 0.5f), 100);
 	}
 
 
