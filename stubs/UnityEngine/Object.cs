@@ -79,6 +79,7 @@ namespace UnityEngine
         {
             if (type == typeof(RectTransform)) return transform is RectTransform r ? r : World.ToRectTransform(this);
             var c = (Component)Activator.CreateInstance(type);
+            World.InitSerialized(c);
             c.Attach(this);
             components.Add(c);
             World.Added(c);

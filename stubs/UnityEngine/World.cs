@@ -305,6 +305,7 @@ namespace UnityEngine
             {
                 if (c is Transform || c.destroyed) continue;
                 var n = (Component)Activator.CreateInstance(c.GetType());
+                InitSerialized(n);
                 n.Attach(dst);
                 dst.components.Add(n);
                 map[c] = n;
@@ -324,6 +325,21 @@ namespace UnityEngine
                 {
                     bool serialized = t.Assembly == engine || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField));
                     if (serialized) f.SetValue(to, Remap(f.GetValue(from), map));
+                }
+        }
+
+        /// <summary>As the engine's serialization leaves them: no null array, list or string in a script's fields.</summary>
+        internal static void InitSerialized(Component c)
+        {
+            if (c.GetType().Assembly == engine) return;
+            for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!((f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                 }
         }
 
