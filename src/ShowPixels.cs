@@ -32,7 +32,7 @@ public class ShowPixels : MonoBehaviour {
 			CreateDummySprite ();
 		} else {
 			CreateDummySpriteWithSprite();
-			i = maskedSprite.height;
+			i = maskedSprite.height - 1;
 		}
 		// Band height from integer division. Example: height 512 and constIncrement 5 give 102
 		// rows. constIncrement above the height gives 0, and the loops never advance.
@@ -104,7 +104,7 @@ public class ShowPixels : MonoBehaviour {
 	/// Clears one band per frame from the top down by writing source rows with alpha 0.
 	/// </summary>
 	public IEnumerator PixelrReverse(){
-		for(float i = maskedSprite.height; i > 0; i = i - jump){
+		for(float i = maskedSprite.height - 1; i > 0; i = i - jump){
 			for (int j = (int)i; j > i - jump; j--) {
 				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
 				for (int k = 0; k < colorPixel.Length; k++) {
