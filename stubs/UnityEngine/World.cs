@@ -22,6 +22,8 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<Object> toDestroy = new List<Object>();
         internal static bool live;
+        // While a scene builder or Instantiate puts objects together, their scripts wait for their Awake.
+        static bool building;
         internal static int? pendingLoad;
         internal static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         internal static string activeName = "";
@@ -33,7 +35,7 @@ namespace UnityEngine
         {
             foreach (var g in roots.ToArray()) DestroyNow(g, false);
             roots.Clear(); toDestroy.Clear(); scenes.Clear();
-            pendingLoad = null; live = false; activeName = ""; activeIndex = -1;
+            pendingLoad = null; live = building = false; activeName = ""; activeIndex = -1;
         }
 
         static bool InScene(GameObject g) => !g.destroyed && !g.transform.root.gameObject.isPrefab;
@@ -86,7 +88,7 @@ namespace UnityEngine
         {
             if (!mb.awoken)
             {
-                if (!live) return;
+                if (building) return;
                 mb.awoken = true;
                 Call(mb, "Awake", null);
             }
@@ -95,7 +97,7 @@ namespace UnityEngine
 
         internal static void Added(Component c)
         {
-            if (c is MonoBehaviour mb && live && InScene(c.gameObject) && c.gameObject.activeInHierarchy) Wake(mb);
+            if (c is MonoBehaviour mb && live && !building && InScene(c.gameObject) && c.gameObject.activeInHierarchy) Wake(mb);
         }
 
         /// <summary>Wakes every script of the scene's active objects that has not had its Awake yet.</summary>
@@ -255,11 +257,10 @@ namespace UnityEngine
             var scene = scenes[index];
             activeName = scene.name;
             activeIndex = index;
-            bool was = live;
-            live = false;
-            scene.build();
+            building = true;
+            try { scene.build(); }
+            finally { building = false; }
             Flush();
-            live = was;
         }
 
         internal static void MakePrefab(GameObject g)
@@ -273,10 +274,9 @@ namespace UnityEngine
         {
             var map = new Dictionary<Object, Object>();
             var pairs = new List<(Component from, Component to)>();
-            bool was = live;
-            live = false;
+            building = true;
             GameObject copy = CloneTree(original, null, map, pairs);
-            live = was;
+            building = false;
             copy.name = original.name + "(Clone)";
             foreach (var (from, to) in pairs) CopyFields(from, to, map);
             if (position is Vector3 p) copy.transform.position = p;
