@@ -10,22 +10,6 @@ public class StickersAndStonesTests : GameTest
     nextbtnSticker toStones;
     nextBtnStone done;
 
-    /// <summary>A sticker or stone prefab: root, piece (collider, newPinchZoom), handle and image.</summary>
-    static GameObject Prefab(string tag, string pieceTag)
-    {
-        GameObject root = Scenes.Make(tag + "Prefab");
-        root.tag = tag;
-        GameObject piece = Scenes.Make("piece", root.transform);
-        piece.tag = pieceTag;
-        piece.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
-        newPinchZoom zoom = piece.AddComponent<newPinchZoom>();
-        zoom.parentObject = root;
-        zoom.isSticker = tag == "stickers";
-        Scenes.Make("handle", piece.transform).AddComponent<SpriteRenderer>();
-        Scenes.Make("image", piece.transform).AddComponent<Image>();
-        return Host.MakePrefab(root);
-    }
-
     void Build()
     {
         Scene(() =>
@@ -36,7 +20,7 @@ public class StickersAndStonesTests : GameTest
             stickerPanel = Scenes.Make("StickerPanel");
             stonePanel = Scenes.Make("StonePanel");
             stonePanel.SetActive(false);
-            GameObject sticker = Prefab("stickers", "stickerChild"), stone = Prefab("stones", "Untagged");
+            GameObject sticker = SalonScene.Prefab("stickers", "stickerChild"), stone = SalonScene.Prefab("stones", "Untagged");
             for (int i = 0; i < 3; i++)
             {
                 GameObject item = Scenes.Make((i + 1).ToString(), i < 2 ? stickerPanel.transform : stonePanel.transform);
