@@ -24,7 +24,7 @@ public abstract class GameTest
         newPinchZoom.isStone = newPinchZoom.issticker = newPinchZoom.isStickerMatched = newPinchZoom.isStoneMatched = false;
         stickersonScroller.countCloans = 0; clickNail.fingCount = 0; ClickCamera.count = 0; completionAnim.counter = 0;
         textureChange.matchingDone = textureChange.istextureMatch = false;
-        car.no = 0; tower_next.count = 0; stars.count = 0;
+        car.no = 0; tower_next.count = 0; stars.count = 0; next_anim.count = 0; book.count = 0;
     }
 
     /// <summary>Registers the scene as build index 0 and loads it, as the engine loads a scene file.</summary>
