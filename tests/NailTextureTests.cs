@@ -88,4 +88,39 @@ public class NailTextureTests : GameTest
         Assert.True(stickers.activeSelf);
         Assert.False(textures.activeSelf);
     }
+
+    [Fact]
+    public void PolishNextButtonHidesItselfStopsTheColouringAndFillsTheSlot()
+    {
+        nextBtn next = null;
+        GameObject designs = null, picture = null, slot = null;
+        SpriteRenderer source = null;
+        Scene(() =>
+        {
+            Scenes.MainCamera();
+            next = Scenes.Button("Next", new Vector3(5, -3, 0)).AddComponent<nextBtn>();
+            (next.nailPolish, next.integrateWork) = (true, true);
+            next.designScrol = designs = Make("Designs");
+            picture = next.nexBtn = Make("Picture");
+            picture.AddComponent<SpriteRenderer>().sprite = SalonScene.SpriteOf(SalonScene.Filled(10, Color.white));
+            picture.AddComponent<newColoring1>();
+            (next.removerBtn, next.textureScrol, next.coloringObj) = (Scenes.Button("Remover", new Vector3(5, 3, 0)), Make("Textures"), Make("Colouring"));
+            next.im = Make("Integrate");
+            Make("header", next.im.transform);
+            Transform row = Make("row", next.im.transform).transform;
+            slot = Make("slot", row);
+            slot.AddComponent<RectTransform>();
+            Make("image", slot.transform).AddComponent<Image>();
+            Make("last", row);
+            slot.SetActive(false);
+            source = next.sp = Make("Source").AddComponent<SpriteRenderer>();
+            source.sprite = Art("design");
+        });
+        Tap(next.gameObject);
+        Assert.False(designs.activeSelf || next.gameObject.activeSelf);
+        Assert.False(picture.GetComponent<newColoring1>().enabled);
+        Assert.True(slot.activeSelf);
+        Assert.Same(source.sprite, slot.transform.GetChild(0).GetComponent<Image>().sprite);
+        Assert.Equal(new Vector3(-0.02f, 0.76f, 0f), slot.transform.position);
+    }
 }
