@@ -25,6 +25,13 @@ public abstract class GameTest
         stickersonScroller.countCloans = 0; clickNail.fingCount = 0; ClickCamera.count = 0; completionAnim.counter = 0;
         textureChange.matchingDone = textureChange.istextureMatch = false;
         car.no = 0; tower_next.count = 0; stars.count = 0; next_anim.count = 0; book.count = 0;
+        PivotControl.myDefaultColor = false;
+        nextBtnStone.c1 = nextBtnStone.c2 = nextBtnStone.c3 = nextBtnStone.c4 = nextBtnStone.c5 = false;
+        stickersonScroller.stonesPrefabs = new System.Collections.Generic.List<GameObject>();
+        stickersonScroller.stonesPrefabs1 = new System.Collections.Generic.List<GameObject>();
+        stickersonScroller.stonesPrefabs2 = new System.Collections.Generic.List<GameObject>();
+        stickersonScroller.stonesPrefabs3 = new System.Collections.Generic.List<GameObject>();
+        stickersonScroller.stonesPrefabs4 = new System.Collections.Generic.List<GameObject>();
     }
 
     /// <summary>Registers the scene as build index 0 and loads it, as the engine loads a scene file.</summary>

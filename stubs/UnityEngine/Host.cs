@@ -14,7 +14,6 @@ namespace UnityEngine
         public static readonly List<string> Log = new List<string>();
         public static string OpenedURL { get; internal set; }
         public static bool QuitRequested { get; internal set; }
-        public static bool EchoLog { get; set; }
 
         public static void RegisterScene(int buildIndex, string name, Action build) => World.scenes[buildIndex] = (name, build);
         public static void LoadScene(int buildIndex) => World.RequestLoad(buildIndex);
@@ -60,7 +59,7 @@ namespace UnityEngine
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public struct Touch
     {
@@ -145,18 +144,11 @@ namespace UnityEngine
         internal static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int v) ? v : defaultValue;
         public static void SetInt(string key, int value) => ints[key] = value;
-        public static bool HasKey(string key) => ints.ContainsKey(key);
-        public static void Save() { }
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Host.Log.Add(message?.ToString() ?? "Null");
-            if (Host.EchoLog) Console.WriteLine(message);
-        }
-        public static void LogError(object message) => Log(message);
+        public static void Log(object message) => Host.Log.Add(message?.ToString() ?? "Null");
     }
 
     public static class Resources
@@ -196,13 +188,12 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
         public static void LoadScene(int sceneBuildIndex) => World.RequestLoad(sceneBuildIndex);
-        public static Scene GetActiveScene() => new Scene { name = World.activeName, buildIndex = World.activeIndex };
+        public static Scene GetActiveScene() => new Scene { name = World.activeName };
     }
 }
 

@@ -27,7 +27,6 @@ namespace UnityEngine
             GameObject g = o as GameObject ?? (o as Component)?.gameObject;
             if (g) g.transform.root.gameObject.keepOnLoad = true;
         }
-        public static T Instantiate<T>(T original) where T : Object => (T)(Object)World.Clone(ToGameObject(original), null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T)(Object)World.Clone(ToGameObject(original), position, rotation);
         static GameObject ToGameObject(Object o) => o as GameObject ?? throw new NotSupportedException("stand-in: only GameObjects are instantiated");
@@ -67,12 +66,6 @@ namespace UnityEngine
         {
             foreach (var c in components) if (c is T t && !c.destroyed) return t;
             return null;
-        }
-        public T[] GetComponents<T>() where T : class
-        {
-            var list = new List<T>();
-            foreach (var c in components) if (c is T t && !c.destroyed) list.Add(t);
-            return list.ToArray();
         }
         public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
@@ -135,8 +128,6 @@ namespace UnityEngine
         internal readonly List<Routine> routines = new List<Routine>();
 
         public void Invoke(string methodName, float time) => invokes.Add((methodName, Time.time + time));
-        public void CancelInvoke() => invokes.Clear();
-        public bool IsInvoking(string methodName) => invokes.Exists(i => i.method == methodName);
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -145,8 +136,6 @@ namespace UnityEngine
             return new Coroutine(routine);
         }
         public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => ReferenceEquals(r.it, routine));
-        public void StopAllCoroutines() => routines.Clear();
-        public static void print(object message) => Debug.Log(message);
     }
 
     public sealed class Coroutine

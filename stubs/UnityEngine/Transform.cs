@@ -31,7 +31,6 @@ namespace UnityEngine
                 World.ApplyActiveChanges(before);
             }
         }
-        public void SetParent(Transform p) => parent = p;
 
         static float Div(float a, float b) => b == 0 ? a : a / b;
 
@@ -47,7 +46,6 @@ namespace UnityEngine
             set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)

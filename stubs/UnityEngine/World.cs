@@ -27,7 +27,6 @@ namespace UnityEngine
         internal static int? pendingLoad;
         internal static readonly Dictionary<int, (string name, Action build)> scenes = new Dictionary<int, (string, Action)>();
         internal static string activeName = "";
-        internal static int activeIndex = -1;
 
         internal static int NextSerial() => ++serial;
 
@@ -35,7 +34,7 @@ namespace UnityEngine
         {
             foreach (var g in roots.ToArray()) DestroyNow(g, false);
             roots.Clear(); toDestroy.Clear(); scenes.Clear();
-            pendingLoad = null; live = building = false; activeName = ""; activeIndex = -1;
+            pendingLoad = null; live = building = false; activeName = "";
         }
 
         static bool InScene(GameObject g) => !g.destroyed && !g.transform.root.gameObject.isPrefab;
@@ -256,7 +255,6 @@ namespace UnityEngine
                 if (!g.keepOnLoad) DestroyNow(g, true);
             var scene = scenes[index];
             activeName = scene.name;
-            activeIndex = index;
             building = true;
             try { scene.build(); }
             finally { building = false; }
