@@ -321,10 +321,13 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = t.Assembly == engine || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField));
-                    if (serialized) f.SetValue(to, Remap(f.GetValue(from), map));
+                    if (t.Assembly == engine || Serialized(f)) f.SetValue(to, Remap(f.GetValue(from), map));
                 }
         }
+
+        /// <summary>A script's field that the engine saves with the scene: public, or marked SerializeField.</summary>
+        static bool Serialized(FieldInfo f) =>
+            (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute))) || f.IsDefined(typeof(SerializeField));
 
         /// <summary>As the engine's serialization leaves them: no null array, list or string in a script's fields.</summary>
         internal static void InitSerialized(Component c)
@@ -333,7 +336,7 @@ namespace UnityEngine
             for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!((f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
+                    if (!Serialized(f) || f.GetValue(c) != null) continue;
                     Type ft = f.FieldType;
                     if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                     else if (ft == typeof(string)) f.SetValue(c, "");
