@@ -40,4 +40,10 @@ public class AutoFade : MonoBehaviour {
 		}
 		Destroy (gameObject);
 	}
+
+	// Draws m_Color over the whole screen every frame while the fade object lives.
+	void OnGUI(){
+		GUI.color = m_Color;
+		GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), Texture2D.whiteTexture);
+	}
 }

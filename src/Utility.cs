@@ -70,7 +70,7 @@ public static class Utility {
 
 	/// <summary>
 	/// Plays the button click, only while AppController.isSound is on. The click source is made
-	/// on first use and kept across scene loads.
+	/// on first use, with the click clip of Resources "Sounds/click", and kept across scene loads.
 	/// </summary>
 	public static void SoundPollInitCall(){
 		if (!AppController.isSound) {
@@ -80,6 +80,7 @@ public static class Utility {
 			GameObject poll = new GameObject ("SoundPoll");
 			Object.DontDestroyOnLoad (poll);
 			clickSource = poll.AddComponent<AudioSource> ();
+			clickSource.clip = Resources.Load<AudioClip> ("Sounds/click");
 		}
 		clickSource.Play ();
 	}

@@ -31,6 +31,7 @@ public class soundHandLer : MonoBehaviour {
 			else
 				source.loop = false;
 
+			source.clip = _sound [index];
 			source.GetComponent<AudioSource> ().Play ();
 
 		}

@@ -6,7 +6,7 @@ public class AnimationHelpersTests : GameTest
     [Fact]
     public void BackdropsTakeTurnsAndACircleLaysItsItemsAtQuarterTurns()
     {
-        BgChange change = null;
+        BgChange change = null, fingerChange = null;
         Scene(() =>
         {
             Scenes.MainCamera();
@@ -14,6 +14,10 @@ public class AnimationHelpersTests : GameTest
             change.gameObject.AddComponent<AudioSource>();
             (change.bg, change.path, change.limit, change.isBg) = (Make("Backdrop"), "GamePlay/backdrops/bg", 3, true);
             change.bg.AddComponent<SpriteRenderer>();
+            fingerChange = Button("FingerChange", new Vector3(-5, 3, 0)).AddComponent<BgChange>();
+            fingerChange.gameObject.AddComponent<AudioSource>();
+            (fingerChange.bg, fingerChange.finger, fingerChange.path, fingerChange.limit) = (change.bg, Make("Finger"), "GamePlay/backdrops/bg", 3);
+            fingerChange.finger.AddComponent<SpriteRenderer>();
         });
         Host.Frame();
         Assert.StartsWith("bg (", change.bg.GetComponent<SpriteRenderer>().sprite.name);
@@ -24,6 +28,9 @@ public class AnimationHelpersTests : GameTest
         AppController._isDialogue = true;
         Tap(change.gameObject);
         Assert.Equal("bg (0)", change.bg.GetComponent<SpriteRenderer>().sprite.name);
+        AppController._isDialogue = false;
+        Tap(fingerChange.gameObject);
+        Assert.Equal("bg 0", fingerChange.finger.GetComponent<SpriteRenderer>().sprite.name);
 
         GameObject[] items = new GameObject[4];
         Scene(() =>

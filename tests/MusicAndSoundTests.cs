@@ -21,7 +21,7 @@ public class MusicAndSoundTests : GameTest
             soundSprite = Button("SoundSprite", new Vector3(4, 0, 0)).AddComponent<sound>();
             soundSprite.onSprite = on;
             soundSprite.offSprite = off;
-            Make("Handler").AddComponent<AudioSource>().gameObject.AddComponent<soundHandLer>();
+            Make("Handler").AddComponent<AudioSource>().gameObject.AddComponent<soundHandLer>().sound = new[] { new AudioClip { name = "first" }, new AudioClip { name = "second" } };
         });
         Host.Frame();
         AudioSource bgm = music.GetComponent<AudioSource>(), handler = GameObject.Find("Handler").GetComponent<AudioSource>();
@@ -39,9 +39,10 @@ public class MusicAndSoundTests : GameTest
         Tap(new Vector3(-4, 0, 0));
         Assert.True(AppController.isMusic && bgm.isPlaying);
         Assert.False(music.button.activeSelf);
-        soundHandLer.playClip(0, false);
+        soundHandLer.playClip(1, false);
         Assert.True(handler.isPlaying);
         Assert.False(handler.loop);
+        Assert.Equal("second", handler.clip.name);
         soundHandLer.stopSound();
         Assert.False(handler.isPlaying);
 
@@ -49,6 +50,7 @@ public class MusicAndSoundTests : GameTest
         Assert.False(AppController.isSound);
         Assert.True(soundButton.button.activeSelf);
         Assert.Equal(1, GameObject.Find("SoundPoll").GetComponent<AudioSource>().playCount);
+        Assert.Equal("click", GameObject.Find("SoundPoll").GetComponent<AudioSource>().clip.name);
         Tap(Vector3.zero);
         Assert.True(AppController.isSound);
         Assert.False(soundButton.button.activeSelf);

@@ -26,10 +26,16 @@ public class StartAndMenusTests : GameTest
         Host.Frames(50);
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
         Assert.NotNull(GameObject.Find("AutoFade"));
+        var fade = Assert.Single(GUI.drawn);
+        Assert.Same(Texture2D.whiteTexture, fade.texture);
+        Assert.Equal((0f, 0f, 1280f, 720f), (fade.position.x, fade.position.y, fade.position.width, fade.position.height));
+        Assert.Equal((0f, 0f, 0f), (fade.color.r, fade.color.g, fade.color.b));
+        Assert.InRange(fade.color.a, 0.01f, 0.99f);
         Host.Frames(15);
         Assert.Equal("NailSalon", SceneManager.GetActiveScene().name);
         Host.Frames(70);
         Assert.Null(GameObject.Find("AutoFade"));
+        Assert.Empty(GUI.drawn);
     }
 
     [Fact]

@@ -19,6 +19,13 @@ namespace UnityEngine
         public int height { get; }
         public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
+        public static Texture2D whiteTexture { get; } = White();
+        static Texture2D White()
+        {
+            var t = new Texture2D(4, 4) { name = "white" };
+            t.SetPixels(Enumerable.Repeat(Color.white, 16).ToArray());
+            return t;
+        }
 
         public Color[] GetPixels() => (Color[])pixels.Clone();
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)

@@ -1,6 +1,6 @@
 // Stand-in for the engine's host side (not the engine's code): the Host class that plays the
 // engine's part for the example and the tests, and Input, Time, Screen, Application, PlayerPrefs,
-// Debug, Resources and SceneManager.
+// Debug, Resources, GUI and SceneManager.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,6 +47,8 @@ namespace UnityEngine
             Screen.sleepTimeout = SleepTimeout.SystemSetting;
             PlayerPrefs.ints.Clear();
             Resources.cache.Clear();
+            Resources.clips.Clear();
+            GUI.drawn.Clear();
             Random.rng = new System.Random(1);
             Log.Clear();
             OpenedURL = null;
@@ -154,10 +156,20 @@ namespace UnityEngine
     public static class Resources
     {
         internal static readonly Dictionary<string, Sprite> cache = new Dictionary<string, Sprite>();
+        internal static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
 
-        /// <summary>Reads the PNG at that path under the game's Resources folder; null where there is no file.</summary>
+        /// <summary>
+        /// A sprite reads the PNG at that path under the game's Resources folder; a clip stands for
+        /// the WAV there and is named after it. Null where there is no file.
+        /// </summary>
         public static T Load<T>(string path) where T : Object
         {
+            if (typeof(T) == typeof(AudioClip))
+            {
+                if (!clips.TryGetValue(path, out AudioClip clip) && File.Exists(Path.Combine(Host.ResourcesFolder, path + ".wav")))
+                    clips[path] = clip = new AudioClip { name = Path.GetFileName(path) };
+                return clip as T;
+            }
             if (typeof(T) != typeof(Sprite)) return null;
             if (!cache.TryGetValue(path, out Sprite sprite))
             {
@@ -180,6 +192,16 @@ namespace UnityEngine
             }
             return sprite as T;
         }
+    }
+
+    /// <summary>Immediate-mode drawing: nothing is drawn; the frame's draws are kept for reading back.</summary>
+    public static class GUI
+    {
+        /// <summary>Set back to white before each OnGUI call, as the engine does.</summary>
+        public static Color color { get; set; } = Color.white;
+        /// <summary>Stand-in read-back: what the last frame's OnGUI calls drew.</summary>
+        public static readonly List<(Texture texture, Rect position, Color color)> drawn = new List<(Texture, Rect, Color)>();
+        public static void DrawTexture(Rect position, Texture image) => drawn.Add((image, position, color));
     }
 }
 

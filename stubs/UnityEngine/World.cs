@@ -1,6 +1,6 @@
 // Stand-in engine core (not the engine's code): keeps the scene's objects and runs the frame as
-// the engine does: Awake/OnEnable, Start, Update, Invoke, coroutines, LateUpdate, end-of-frame
-// destruction and scene loads.
+// the engine does: Awake/OnEnable, Start, Update, Invoke, coroutines, LateUpdate, OnGUI,
+// end-of-frame destruction and scene loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -182,6 +182,9 @@ namespace UnityEngine
                 }
                 foreach (var mb in Active<MonoBehaviour>().ToList())
                     if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Call(mb, "LateUpdate", null);
+                GUI.drawn.Clear();
+                foreach (var mb in Active<MonoBehaviour>().ToList())
+                    if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) { GUI.color = Color.white; Call(mb, "OnGUI", null); }
                 EndOfFrame();
             }
             finally
