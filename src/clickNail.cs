@@ -41,6 +41,7 @@ public class clickNail : MonoBehaviour
         {
             NextBtnMatchingSticker.stickermatchDone[i] = false;
         }
+        fingCount = 0;
     }
 
     // Update is called once per frame

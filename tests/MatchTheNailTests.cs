@@ -8,8 +8,11 @@ public class MatchTheNailTests : GameTest
     selectNailPolish[] polishes = new selectNailPolish[30];
     GameObject textureMain, stickerPanel, stonePanel, finalAnim, tutorialHand, handPose;
     GameObject[] hints = new GameObject[3], slots = new GameObject[5], nailTextures = new GameObject[5];
-    GameObject texturePanel;
-    stickersonScroller sticker2, stone1, stone4;
+    GameObject texturePanel, pivot, nextTexture, share, sharePanel;
+    textureChange[] textures = new textureChange[3];
+    PivotControl swatch;
+    Slider slider;
+    stickersonScroller[] stickers = new stickersonScroller[5], stones = new stickersonScroller[5];
 
     void Build()
     {
@@ -58,6 +61,29 @@ public class MatchTheNailTests : GameTest
             }
             (cmd.thumbtexture, cmd.index1Texture, cmd.index2Texture, cmd.index3Texture, cmd.index4Texture) = (nailTextures[0], nailTextures[1], nailTextures[2], nailTextures[3], nailTextures[4]);
             texturePanel = textures;
+            pivot = Button("Pivot", new Vector3(-5, 0, 0), 0.5f, 0.5f);
+            swatch = Button("Swatch", new Vector3(-5, 2, 0), 0.5f, 0.5f).AddComponent<PivotControl>();
+            (swatch.pivot, swatch.parentPanel, swatch.value, swatch.colorNum) = (pivot, textures, Color.blue, 2);
+            (swatch.nailTexture, swatch.nailTexture1, swatch.nailTexture2, swatch.nailTexture3, swatch.nailTexture4) = (nailTextures[0], nailTextures[1], nailTextures[2], nailTextures[3], nailTextures[4]);
+            slider = Make("Slider").AddComponent<Slider>();
+            slider.value = 1f;
+            for (int n = 1; n <= 2; n++)
+            {
+                GameObject button = Make(n.ToString(), textures.transform);
+                button.AddComponent<Image>();
+                button.AddComponent<AudioSource>();
+                textureChange tc = this.textures[n] = button.AddComponent<textureChange>();
+                (tc.pathForScroller, tc.pathForNailTexture, tc.pivot, tc.finalAnim) = ("GamePlay/textures/scroller/", "GamePlay/textures/nail/", pivot, finalAnim);
+                (tc.textureOnNail, tc.texture1, tc.texture2, tc.texture3, tc.texture4) = (nailTextures[0], nailTextures[1], nailTextures[2], nailTextures[3], nailTextures[4]);
+            }
+            foreach (GameObject nail in nailTextures) nail.AddComponent<SliderZoom>().ourSlider = slider;
+            netbtntexture next = (nextTexture = Button("NextTexture", new Vector3(6, -3, 0))).AddComponent<netbtntexture>();
+            (next.textureScroll, next.stickerScroll) = (textures, stickerPanel);
+            share = Make("Share");
+            share.AddComponent<Animator>().enabled = false;
+            share.SetActive(false);
+            (sharePanel = Make("SharePanel")).AddComponent<shareAppearMatchScene>().share = share;
+            sharePanel.SetActive(false);
 
             handPose = Make("HandPose");
             handPose.AddComponent<Animator>();
@@ -84,9 +110,7 @@ public class MatchTheNailTests : GameTest
                     (decor[0].transform.GetChild(1).gameObject, decor[1].transform.GetChild(1).gameObject, decor[2].transform.GetChild(1).gameObject, decor[3].transform.GetChild(1).gameObject, decor[4].transform.GetChild(1).gameObject);
                 return sc;
             }
-            sticker2 = Item("2", stickerPanel, stickerPrefab);
-            stone1 = Item("1", stonePanel, stonePrefab);
-            stone4 = Item("4", stonePanel, stonePrefab);
+            for (int n = 1; n <= 4; n++) (stickers[n], stones[n]) = (Item(n.ToString(), stickerPanel, stickerPrefab), Item(n.ToString(), stonePanel, stonePrefab));
         });
     }
 
@@ -101,9 +125,10 @@ public class MatchTheNailTests : GameTest
         Host.Frames(40);
     }
 
-    /// <summary>Drags the newest decoration on finger f by a world offset, then plays completionAnim's three events.</summary>
-    void PlaceAndConfirm(int f, Vector3 by, int pinches = 0)
+    /// <summary>Pinches the newest decoration on finger f down to size, drags it by a world offset, then plays completionAnim's three events.</summary>
+    void PlaceAndConfirm(int f, Vector3 by, float size = 1f)
     {
+        int pinches = Mathf.RoundToInt((1f - size) * 10f);
         Transform items = s.decor[f].transform.GetChild(1);
         Vector3 at = items.GetChild(items.childCount - 1).position, other = at + new Vector3(1.5f, 0, 0);
         for (int i = 0; i < pinches; i++)
@@ -131,7 +156,7 @@ public class MatchTheNailTests : GameTest
         Assert.False(s.coloringObj.activeSelf || newColoring.matchingDone);
         Assert.Equal(0.81f, s.fingers[0].transform.position.y, 4);
 
-        sticker2.changeSticker();
+        stickers[2].changeSticker();
         Transform placed = s.decor[0].transform.GetChild(1).GetChild(0);
         Assert.Equal(2, placed.GetChild(0).GetComponent<newPinchZoom>().itemNum);
         PlaceAndConfirm(0, new Vector3(0, 0.35f, 0));
@@ -160,19 +185,59 @@ public class MatchTheNailTests : GameTest
         ColourFinger(2, 11);
         Assert.True(stonePanel.activeSelf && hints[2].activeSelf);
 
-        stone1.ChangeImage();
-        PlaceAndConfirm(2, new Vector3(-0.3f, 0.25f, 0), 4);
+        stones[1].ChangeImage();
+        PlaceAndConfirm(2, new Vector3(-0.3f, 0.25f, 0), 0.6f);
         Transform items = s.decor[2].transform.GetChild(1);
         Assert.Equal(new Vector3(-0.3f, 0.2f, items.GetChild(0).localPosition.z), items.GetChild(0).localPosition);
         Assert.False(newPinchZoom.isStone || NextBtnMatchingStone.stonematchDone[2]);
 
-        stone4.ChangeImage();
-        PlaceAndConfirm(2, new Vector3(0.3f, 0.55f, 0), 4);
+        stones[4].ChangeImage();
+        PlaceAndConfirm(2, new Vector3(0.3f, 0.55f, 0), 0.6f);
         Assert.Equal(0.6f, items.GetChild(1).localPosition.y, 4);
         Assert.Equal(new Vector3(0.6f, 0.6f, 1f), items.GetChild(1).localScale);
         Assert.True(NextBtnMatchingStone.stonematchDone[2]);
         Assert.Same(slots[2].transform, s.fingers[2].transform.parent);
         Assert.False(newPinchZoom.isStone || stonePanel.activeSelf || nailanimBack.f3);
+    }
+
+    [Fact]
+    public void AWholeTargetHandIsFinishedAndTheNextGameCountsFromZero()
+    {
+        Build();
+        for (int f = 0; f < 5; f++)
+        {
+            Hand.Finger target = AppController.curentHand.fingers[f];
+            ColourFinger(f, (target.colorNumber + 29) % 30);
+            if (target.textureNumber != -1)
+            {
+                (swatch.colorNum, slider.value) = (target.textureColorNumber, target.textureScale.x);
+                textures[target.textureNumber].Texturechange();
+                swatch.transform.position = pivot.transform.position;
+                Host.Frames(2);
+                for (int i = 0; i < 3; i++) finalAnim.SendMessage("WaitForIt");
+                Host.Frame();
+                Tap(nextTexture);
+            }
+            if (target.stickerNumber != -1)
+            {
+                stickers[target.stickerNumber].changeSticker();
+                PlaceAndConfirm(f, target.stickerPosition, target.stickerSize.x);
+            }
+            for (int i = 0; i < target.stoneNumber.Length; i++)
+            {
+                stones[target.stoneNumber[i]].ChangeImage();
+                PlaceAndConfirm(f, target.stonPosition[i], target.stoneSize[i].x);
+            }
+            Assert.Same(slots[f].transform, s.fingers[f].transform.parent);
+        }
+        sharePanel.SetActive(true);
+        Assert.True(share.activeSelf && share.GetComponent<Animator>().enabled);
+
+        Host.LoadScene(0);
+        Host.Frame();
+        Assert.Equal(0, clickNail.fingCount);
+        Tap(s.clicks[0]);
+        Assert.Equal(1, clickNail.fingCount);
     }
 
     [Fact]
@@ -194,24 +259,11 @@ public class MatchTheNailTests : GameTest
         Tap(s.clicks[1]);
         ColourFinger(1, 6);
         Assert.True(texturePanel.activeSelf && nailTextures[1].activeSelf && hints[0].activeSelf);
-
-        GameObject pivot = Button("Pivot", new Vector3(-5, 0, 0), 0.5f, 0.5f);
-        GameObject button = Make("1", texturePanel.transform);
-        button.AddComponent<Image>();
-        button.AddComponent<AudioSource>();
-        textureChange tc = button.AddComponent<textureChange>();
-        (tc.pathForScroller, tc.pathForNailTexture, tc.pivot, tc.finalAnim, tc.texture1) = ("GamePlay/textures/scroller/", "GamePlay/textures/nail/", pivot, finalAnim, nailTextures[1]);
-        PivotControl swatch = Button("Swatch", new Vector3(-5, 2, 0), 0.5f, 0.5f).AddComponent<PivotControl>();
-        (swatch.pivot, swatch.parentPanel, swatch.value, swatch.colorNum, swatch.nailTexture1) = (pivot, texturePanel, Color.blue, 2, nailTextures[1]);
-        Slider slider = Make("Slider").AddComponent<Slider>();
-        slider.value = 1f;
-        nailTextures[1].AddComponent<SliderZoom>().ourSlider = slider;
-        Host.Frame();
         swatch.transform.position = pivot.transform.position;
         Host.Frame();
         Assert.Equal(-1, AppController.myTextureColorNum);
 
-        tc.Texturechange();
+        textures[1].Texturechange();
         Host.Frames(2);
         Assert.Equal(2, AppController.myTextureColorNum);
         Assert.True(finalAnim.activeSelf && textureChange.istextureMatch);
