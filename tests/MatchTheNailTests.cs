@@ -135,8 +135,15 @@ public class MatchTheNailTests : GameTest
             Touches(TouchAt(at, TouchPhase.Moved, new Vector3(0.1f, 0, 0)), TouchAt(other, TouchPhase.Moved, new Vector3(-0.1f, 0, 0)));
         if (pinches > 0) Touches(TouchAt(at, TouchPhase.Ended), TouchAt(other, TouchPhase.Ended));
         Drag(at, at + by * 0.5f, at + by);
+        Confirm();
+        Host.Frame();
+    }
+
+    /// <summary>completionAnim's three animation events, then the frame in which it confirms.</summary>
+    void Confirm()
+    {
         for (int i = 0; i < 3; i++) finalAnim.SendMessage("WaitForIt");
-        Host.Frames(2);
+        Host.Frame();
     }
 
     [Fact]
@@ -214,8 +221,7 @@ public class MatchTheNailTests : GameTest
                 textures[target.textureNumber].Texturechange();
                 swatch.transform.position = pivot.transform.position;
                 Host.Frames(2);
-                for (int i = 0; i < 3; i++) finalAnim.SendMessage("WaitForIt");
-                Host.Frame();
+                Confirm();
                 Tap(nextTexture);
             }
             if (target.stickerNumber != -1)
@@ -268,8 +274,7 @@ public class MatchTheNailTests : GameTest
         Assert.Equal(2, AppController.myTextureColorNum);
         Assert.True(finalAnim.activeSelf && textureChange.istextureMatch);
         Assert.False(pivot.GetComponent<Collider2D>().enabled);
-        for (int i = 0; i < 3; i++) finalAnim.SendMessage("WaitForIt");
-        Host.Frame();
+        Confirm();
         Assert.True(textureChange.matchingDone);
         Assert.False(finalAnim.activeSelf);
     }

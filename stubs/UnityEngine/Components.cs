@@ -22,8 +22,8 @@ namespace UnityEngine
         public static Texture2D whiteTexture { get; } = White();
         static Texture2D White()
         {
-            var t = new Texture2D(4, 4) { name = "white" };
-            t.SetPixels(Enumerable.Repeat(Color.white, 16).ToArray());
+            var t = new Texture2D(1, 1) { name = "white" };
+            t.SetPixel(0, 0, Color.white);
             return t;
         }
 

@@ -47,7 +47,6 @@ namespace UnityEngine
             Screen.sleepTimeout = SleepTimeout.SystemSetting;
             PlayerPrefs.ints.Clear();
             Resources.cache.Clear();
-            Resources.clips.Clear();
             GUI.drawn.Clear();
             Random.rng = new System.Random(1);
             Log.Clear();
@@ -155,8 +154,8 @@ namespace UnityEngine
 
     public static class Resources
     {
-        internal static readonly Dictionary<string, Sprite> cache = new Dictionary<string, Sprite>();
-        internal static readonly Dictionary<string, AudioClip> clips = new Dictionary<string, AudioClip>();
+        /// <summary>The assets loaded so far, by type and path, so that a path gives the same asset each time.</summary>
+        internal static readonly Dictionary<(Type, string), Object> cache = new Dictionary<(Type, string), Object>();
 
         /// <summary>
         /// A sprite reads the PNG at that path under the game's Resources folder; a clip stands for
@@ -164,33 +163,35 @@ namespace UnityEngine
         /// </summary>
         public static T Load<T>(string path) where T : Object
         {
-            if (typeof(T) == typeof(AudioClip))
+            if (!cache.TryGetValue((typeof(T), path), out Object asset))
             {
-                if (!clips.TryGetValue(path, out AudioClip clip) && File.Exists(Path.Combine(Host.ResourcesFolder, path + ".wav")))
-                    clips[path] = clip = new AudioClip { name = Path.GetFileName(path) };
-                return clip as T;
+                asset = typeof(T) == typeof(Sprite) ? LoadSprite(path) : typeof(T) == typeof(AudioClip) ? LoadClip(path) : null;
+                if (asset != null) cache[(typeof(T), path)] = asset;
             }
-            if (typeof(T) != typeof(Sprite)) return null;
-            if (!cache.TryGetValue(path, out Sprite sprite))
-            {
-                string file = Path.Combine(Host.ResourcesFolder, path + ".png");
-                if (!File.Exists(file)) return null;
-                ImageResult img = ImageResult.FromMemory(File.ReadAllBytes(file), ColorComponents.RedGreenBlueAlpha);
-                string name = Path.GetFileName(path);
-                var tex = new Texture2D(img.Width, img.Height) { name = name };
-                var px = new Color[img.Width * img.Height];
-                for (int y = 0; y < img.Height; y++)
-                    for (int x = 0; x < img.Width; x++)
-                    {
-                        int i = ((img.Height - 1 - y) * img.Width + x) * 4;
-                        px[y * img.Width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f, img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
-                    }
-                tex.SetPixels(px);
-                sprite = Sprite.Create(tex, new Rect(0, 0, img.Width, img.Height), new Vector2(0.5f, 0.5f), 100f);
-                sprite.name = name;
-                cache[path] = sprite;
-            }
-            return sprite as T;
+            return asset as T;
+        }
+
+        static AudioClip LoadClip(string path) =>
+            File.Exists(Path.Combine(Host.ResourcesFolder, path + ".wav")) ? new AudioClip { name = Path.GetFileName(path) } : null;
+
+        static Sprite LoadSprite(string path)
+        {
+            string file = Path.Combine(Host.ResourcesFolder, path + ".png");
+            if (!File.Exists(file)) return null;
+            ImageResult img = ImageResult.FromMemory(File.ReadAllBytes(file), ColorComponents.RedGreenBlueAlpha);
+            string name = Path.GetFileName(path);
+            var tex = new Texture2D(img.Width, img.Height) { name = name };
+            var px = new Color[img.Width * img.Height];
+            for (int y = 0; y < img.Height; y++)
+                for (int x = 0; x < img.Width; x++)
+                {
+                    int i = ((img.Height - 1 - y) * img.Width + x) * 4;
+                    px[y * img.Width + x] = new Color(img.Data[i] / 255f, img.Data[i + 1] / 255f, img.Data[i + 2] / 255f, img.Data[i + 3] / 255f);
+                }
+            tex.SetPixels(px);
+            Sprite sprite = Sprite.Create(tex, new Rect(0, 0, img.Width, img.Height), new Vector2(0.5f, 0.5f), 100f);
+            sprite.name = name;
+            return sprite;
         }
     }
 
