@@ -37,7 +37,7 @@ public class MakeCircle : MonoBehaviour {
 				// Sin for x and cos for y put item 0 at the top, then run clockwise.
 				x = Mathf.Sin(angle)*radiusX ;
 				y = Mathf.Cos(angle)*radiusY ;
-				pointPos = new Vector3(x, y) ;
+				pointPos = new Vector3(x, y) + centerPos;
 			}else if(!vertical){
 				x = Mathf.Sin(angle)*radiusX;
 				y = Mathf.Cos(angle)*radiusY;

@@ -88,9 +88,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
                         stickerContainer.transform.localScale = Vector3.one;
 
-                        // In this branch, unlike the other fingers, the loop runs to childCount,
-                        // so the last child is moved as well.
-                        for (int i = 0; i < stickerContainer.transform.childCount ; i++)
+                        for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
                         {
                             stickerContainer.transform.GetChild(i).transform.localPosition = new Vector3(0, 4.93f, 0);
                         }

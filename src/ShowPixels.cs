@@ -41,7 +41,9 @@ public class ShowPixels : MonoBehaviour {
 
 	public void CreateDummySprite ()
 	{
-		originalSprite = GetComponent<SpriteRenderer> ().sprite;
+		// Once the renderer shows the copy, a second call keeps the first source.
+		if (originalSprite == null)
+			originalSprite = GetComponent<SpriteRenderer> ().sprite;
 		originalSpriteTexture = originalSprite.texture;
 		int wid = originalSpriteTexture.width;
 		int hi = originalSpriteTexture.height;
@@ -87,12 +89,13 @@ public class ShowPixels : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Copies one band of source rows per frame, bottom to top.
+	/// Copies one band of source rows per frame, bottom to top. The last band stops at the top row.
 	/// </summary>
 	public IEnumerator Pixel(){
 		for (float i = 0; i < maskedSprite.height; i = i + jump){
-			colorPixel = originalSpriteTexture.GetPixels (0, (int)i, maskedSprite.width, (int)jump);
-			maskedSprite.SetPixels (0, (int)i, maskedSprite.width, (int)jump, colorPixel);
+			int rows = (int)Mathf.Clamp (jump, 0, maskedSprite.height - i);
+			colorPixel = originalSpriteTexture.GetPixels (0, (int)i, maskedSprite.width, rows);
+			maskedSprite.SetPixels (0, (int)i, maskedSprite.width, rows, colorPixel);
 			maskedSprite.Apply ();
 			yield return null;
 		}
@@ -101,11 +104,12 @@ public class ShowPixels : MonoBehaviour {
 
 
 	/// <summary>
-	/// Clears one band per frame from the top down by writing source rows with alpha 0.
+	/// Clears one band per frame from the top down by writing source rows with alpha 0. The last
+	/// band stops at row 0.
 	/// </summary>
 	public IEnumerator PixelrReverse(){
 		for(float i = maskedSprite.height - 1; i > 0; i = i - jump){
-			for (int j = (int)i; j > i - jump; j--) {
+			for (int j = (int)i; j > i - jump && j >= 0; j--) {
 				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
 				for (int k = 0; k < colorPixel.Length; k++) {
 					colorPixel [k].a = 0;

@@ -32,6 +32,7 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         Color col = colors[x + p.y * w];
@@ -52,6 +53,7 @@ public static class TextureExtension
               AppController.isSameColor = false;
             }
           }
+          seedIsStop = x == p.x;
           break;
         }
         colors[x + p.y * w] = aFillColor;
@@ -83,8 +85,9 @@ public static class TextureExtension
         }
       }
       // The rightward scan already handled the seed pixel, so this scan starts one step left. It
-      // never touches the stop counter.
-      for (var x = p.x - 1; x >= 0; x--)
+      // never touches the stop counter, and it is skipped when the seed itself is a stop, so a tap
+      // on an outline paints nothing.
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || col == Color.black)
@@ -159,6 +162,7 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         Color col = colors[x + p.y * w];
@@ -178,6 +182,7 @@ public static class TextureExtension
               AppController.isSameColor = false;
             }
           }
+          seedIsStop = x == p.x;
           break;
         }
         colors[x + p.y * w] = aFillColor;
@@ -206,7 +211,7 @@ public static class TextureExtension
           }
         }
       }
-      for (var x = p.x - 1; x >= 0; x--)
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || (col == aFillColor || col == Color.black))
@@ -259,6 +264,7 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         Color col = colors[x + p.y * w];
@@ -279,6 +285,7 @@ public static class TextureExtension
               AppController.isSameColor = false;
             }
           }
+          seedIsStop = x == p.x;
           break;
         }
         colors[x + p.y * w] = aFillColor;
@@ -307,7 +314,7 @@ public static class TextureExtension
           }
         }
       }
-      for (var x = p.x - 1; x >= 0; x--)
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || col == Color.white)
@@ -360,6 +367,7 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         Color col = colors[x + p.y * w];
@@ -379,6 +387,7 @@ public static class TextureExtension
               AppController.isSameColor = false;
             }
           }
+          seedIsStop = x == p.x;
           break;
         }
         colors[x + p.y * w] = aFillColor;
@@ -407,7 +416,7 @@ public static class TextureExtension
           }
         }
       }
-      for (var x = p.x - 1; x >= 0; x--)
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || (col == aFillColor || col == Color.white))
@@ -460,10 +469,14 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == refCol)
+        {
+          seedIsStop = x == p.x;
           break;
+        }
         colors[x + p.y * w] = aFillColor;
         mask[x + p.y * w] = 1;
         if (p.y + 1 < h && mask[x + p.y * w + w] == 0 && colors[x + p.y * w + w] != refCol)
@@ -471,7 +484,7 @@ public static class TextureExtension
         if (p.y - 1 >= 0 && mask[x + p.y * w - w] == 0 && colors[x + p.y * w - w] != refCol)
           queue.Enqueue(new Point(x, p.y - 1));
       }
-      for (var x = p.x - 1; x >= 0; x--)
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == refCol)
           break;
@@ -502,13 +515,17 @@ public static class TextureExtension
     while (queue.Count > 0)
     {
       var p = queue.Dequeue();
+      var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
         Color col = colors[x + p.y * w];
         // && binds tighter than ||, so a run stops on an opaque pixel of another colour or on one
         // already filled.
         if (col != refCol && col.a != 0f || col == aFillColor)
+        {
+          seedIsStop = x == p.x;
           break;
+        }
         colors[x + p.y * w] = aFillColor;
 
         if (p.y + 1 < h)
@@ -536,7 +553,7 @@ public static class TextureExtension
         }
 
       }
-      for (var x = p.x - 1; x >= 0; x--)
+      for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
         Color col = colors[x + p.y * w];
         if (col != refCol && col.a != 0f || col == aFillColor)

@@ -46,6 +46,7 @@ public class maskapplying : MonoBehaviour {
 
 		} else {
 			originalColor = new Color[nailTexture.width * nailTexture.height];
+			origianlSave = new Texture2D (nailTexture.width, nailTexture.height, TextureFormat.ARGB32, false);
 			currentPixelColors = originalSpriteTexture.GetPixels (0, 0, nailTexture.width, nailTexture.height);
 			origianlSave.SetPixels (0, 0, nailTexture.width, nailTexture.height, currentPixelColors);
 			origianlSave.Apply ();

@@ -115,6 +115,7 @@ public class newColoring : MonoBehaviour
         else
         {
             GetComponent<SpriteRenderer>().sprite = originalSprite;
+            originalSpriteTexture = originalSprite.texture;
         }
         int originalWidth = originalSpriteTexture.width;
         int originalHeight = originalSpriteTexture.height;
@@ -168,6 +169,7 @@ public class newColoring : MonoBehaviour
                     if (hit[i] == GetComponent<Collider2D>())
                     {
                         PaintIt(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                        maskedSpriteTexture.Apply();
                         detected = true;
                         break;
                     }
@@ -381,11 +383,11 @@ public class newColoring : MonoBehaviour
         {
             case ACTION.APPEAR:
                 // The touch is made relative to the sprite's lower-left corner in screen space,
-                // then passed through AppController.getRWidth to get texture pixels before
-                // centring the brush on it.
+                // then passed through AppController.getRWidth and getRHeight to get texture pixels
+                // before centring the brush on it.
                 Vector2 tmppos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
-                Vector2 rectStart = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2, AppController.getRWidth(tmppos.y) - brushTexture.height / 2);
-                Vector2 rectEnd = new Vector2(AppController.getRWidth(tmppos.x) + brushTexture.width / 2, AppController.getRWidth(tmppos.y) + brushTexture.height / 2);
+                Vector2 rectStart = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2, AppController.getRHeight(tmppos.y) - brushTexture.height / 2);
+                Vector2 rectEnd = new Vector2(AppController.getRWidth(tmppos.x) + brushTexture.width / 2, AppController.getRHeight(tmppos.y) + brushTexture.height / 2);
 
                 int startx = Mathf.RoundToInt(rectStart.x);
                 int starty = Mathf.RoundToInt(rectStart.y);
@@ -466,7 +468,7 @@ public class newColoring : MonoBehaviour
                 {
                     for (int j = 0; j < brushTexture.height; j++)
                     {
-                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRWidth(tmppos.y) - brushTexture.height / 2 + j);
+                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
                         // This only touches pixels where the brush alpha is exactly 1, with the
                         // position strictly inside the texture. Row 0 and column 0 are never
                         // painted.
@@ -509,7 +511,6 @@ public class newColoring : MonoBehaviour
                 {
                     for (int j = 0; j < brushTexture.height; j++)
                     {
-                        // Unlike PaintIt, y is converted here with getRHeight.
                         Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
 
                         if (brushTextureColor[i, j].a == 1 && testPos.x < maskedSpriteTexture.width && testPos.x > 0 && testPos.y < maskedSpriteTexture.height && testPos.y > 0)
@@ -537,7 +538,7 @@ public class newColoring : MonoBehaviour
                     for (int j = 0; j < brushTexture.height; j++)
                     {
 
-                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRWidth(tmppos.y) - brushTexture.height / 2 + j);
+                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
                         if (brushTexture.GetPixel(i, j).a == 1 && testPos.x < maskedSpriteTexture.width && testPos.x > 0 && testPos.y < maskedSpriteTexture.height && testPos.y > 0)
                         {
                             if (!isMaskColor)

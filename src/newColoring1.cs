@@ -123,8 +123,8 @@ public class newColoring1 : MonoBehaviour {
 
             // The touch is converted from screen to texture pixels and moved half a brush back,
             // giving the brush's lower-left corner.
-            Vector2 wordPixelStart = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width / 2, AppController.getRWidth (touchInRectPixels.y) - brushTexture.height / 2);
-            Vector2 wordPixelEnd = new Vector2(AppController.getRWidth (touchInRectPixels.x) + brushTexture.width / 2, AppController.getRWidth (touchInRectPixels.y) + brushTexture.height / 2);
+            Vector2 wordPixelStart = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) - brushTexture.height / 2);
+            Vector2 wordPixelEnd = new Vector2(AppController.getRWidth (touchInRectPixels.x) + brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) + brushTexture.height / 2);
 
 			int PXROUND = Mathf.RoundToInt (wordPixelStart.x);
 			int PYROUND =  Mathf.RoundToInt (wordPixelStart.y);
@@ -232,7 +232,7 @@ public class newColoring1 : MonoBehaviour {
 			
 			for(int i = 0 ; i < brushTexture.width; i++){
 				for(int j = 0; j < brushTexture.height; j++){
-					Vector2 pixelPosition = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width/2 + i,AppController.getRWidth (touchInRectPixels.y) - brushTexture.height/2 + j);
+					Vector2 pixelPosition = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width/2 + i,AppController.getRHeight (touchInRectPixels.y) - brushTexture.height/2 + j);
 					// Only fully opaque brush pixels count, and positions must lie strictly above
 					// 0 and below the texture size. Coordinates are rounded up with CeilToInt.
 					if(brushTexture.GetPixel(i,j).a == 1 && pixelPosition.x < maskedSpriteTexture.width && pixelPosition.x > 0 && pixelPosition.y < maskedSpriteTexture.height && pixelPosition.y > 0){
@@ -286,7 +286,7 @@ public class newColoring1 : MonoBehaviour {
 			
 			for(int i = 0 ; i < brushTexture.width; i++){
 				for(int j = 0; j < brushTexture.height; j++){
-					Vector2 pixelPosition = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width/2 + i,AppController.getRWidth (touchInRectPixels.y) - brushTexture.height/2 + j);
+					Vector2 pixelPosition = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width/2 + i,AppController.getRHeight (touchInRectPixels.y) - brushTexture.height/2 + j);
 					if(brushTexture.GetPixel(i, j).a == 1 && pixelPosition.x < maskedSpriteTexture.width && pixelPosition.x > 0 && pixelPosition.y < maskedSpriteTexture.height && pixelPosition.y > 0){
 						if(!isMaskColor){
 							colorPixel = maskedSpriteTexture.GetPixel(Mathf.CeilToInt( pixelPosition.x) ,Mathf.CeilToInt( pixelPosition.y));

@@ -89,10 +89,9 @@ public class selectNailPolish : MonoBehaviour {
 		remover.imtabbed = false;
 		removerBtn.GetComponent<SpriteRenderer> ().sprite = removerUp;
 		panel.ActiveCaps ();
-		// Unlike polish selection, index is matched without the plus-one shift. The flag is only
-		// ever set true here, never cleared.
-		if (AppController.isMatching && GenerateHand.match (index))
-			myColorMatched = true;
+		// Unlike polish selection, index is matched without the plus-one shift.
+		if (AppController.isMatching)
+			myColorMatched = GenerateHand.match (index);
 
 		AppController.isReadyToPaint = true; //for this value main movable polish are here
 

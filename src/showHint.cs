@@ -55,7 +55,7 @@ public class showHint : MonoBehaviour {
 		// Any touch hides the hand and restarts the idle timer.
 		if(Utility.isTouched()){
 			Hand.SetActive (false);
-			isHintShow = true;
+			isHintShow = false;
 			count = 0;
 		}
 	}

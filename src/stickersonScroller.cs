@@ -354,7 +354,7 @@ public class stickersonScroller : MonoBehaviour
                     GetComponent<AudioSource>().Play();
                 }
                 // The count is raised before ControlPrefabs runs, so on the non-matching path it
-                // is at least 1 there and one existing sticker gets removed.
+                // is at least 1 there and the stickers still being placed get removed.
                 countCloans++;
                 ControlPrefabs();
                 if (nailanimBack.f1)
@@ -444,7 +444,7 @@ public class stickersonScroller : MonoBehaviour
 
     /// <summary>
     /// Clears stickers before a new one is placed. Matching mode keeps the pieces marked isdone;
-    /// the other mode removes a single tagged sticker.
+    /// the other mode keeps the locked ones.
     /// </summary>
     public void ControlPrefabs()
     {
@@ -466,9 +466,13 @@ public class stickersonScroller : MonoBehaviour
             if (countCloans >= 1)
             {
 
-                // FindWithTag returns just one object, so only one sticker goes per call and the
-                // count drops by one.
-                Destroy(GameObject.FindWithTag("stickers"));
+                // Every sticker still being placed goes, one per selected nail; stickers locked by
+                // a next button have their collider off and stay. The count drops by one.
+                foreach (GameObject obj in GameObject.FindGameObjectsWithTag("stickers"))
+                {
+                    if (obj.transform.GetChild(0).GetComponent<Collider2D>().enabled)
+                        Destroy(obj);
+                }
                 countCloans--;
             }
 
@@ -476,7 +480,8 @@ public class stickersonScroller : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes every tagged stone whose piece is not marked isdone; finished stones stay.
+    /// Removes every tagged stone whose piece is not marked isdone, from the scene and from the
+    /// nails' stacks; finished stones stay.
     /// </summary>
     public void ControlstonePrefabs()
     {
@@ -485,7 +490,14 @@ public class stickersonScroller : MonoBehaviour
         foreach (GameObject obj in ob)
         {
             if (!obj.transform.GetChild(0).GetComponent<newPinchZoom>().isdone)
+            {
+                stonesPrefabs.Remove(obj);
+                stonesPrefabs1.Remove(obj);
+                stonesPrefabs2.Remove(obj);
+                stonesPrefabs3.Remove(obj);
+                stonesPrefabs4.Remove(obj);
                 Destroy(obj);
+            }
         }
     }
     void OnEnable()

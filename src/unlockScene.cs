@@ -28,6 +28,7 @@ public class unlockScene : MonoBehaviour {
                     for (int i = 0; i < IsWorkDone.Length; i++)
                         IsWorkDone[i] = false;
                     isSceneComplete = false;
+                    count = 0;
                 }
             }
         
@@ -42,6 +43,7 @@ public class unlockScene : MonoBehaviour {
         for (int i = 0; i < IsWorkDone.Length; i++)
             IsWorkDone[i] = false;
         isSceneComplete = false;
+        count = 0;
     }
 
 

@@ -51,6 +51,9 @@ public class ColouringBookTests : GameTest
         Assert.Equal(Color.black, Texel(50, 40));
         Assert.Equal(new Color(0.996f, 0.996f, 0.996f, 0), Texel(25, 40));
 
+        Tap(new Vector3(0, 0.1f, 0));
+        Assert.Equal(new Color(0.996f, 0.996f, 0.996f, 0), Texel(49, 60));
+        Assert.Equal(Color.black, Texel(50, 61));
         Tap(new Vector3(-0.25f, 0, 0));
         SelectColorScrol red = Scenes.Make("red").AddComponent<SelectColorScrol>();
         (red.apply, red.ind, red.polish) = (palette.gameObject, 0, true);
@@ -99,30 +102,30 @@ public class ColouringBookTests : GameTest
         Scene(() =>
         {
             GameObject g = Scenes.Make("Reveal");
-            g.AddComponent<SpriteRenderer>().sprite = SalonScene.SpriteOf(SalonScene.Filled(100, Color.red));
+            g.AddComponent<SpriteRenderer>().sprite = SalonScene.SpriteOf(SalonScene.Filled(102, Color.red));
             show = g.AddComponent<ShowPixels>();
         });
         Texture2D shown() => show.GetComponent<SpriteRenderer>().sprite.texture;
         Assert.Equal(0f, shown().GetPixel(5, 5).a);
-        show.StartFiling();
+        show.LoadDumySpriteAndFiiling();
         Assert.Equal(Color.red, shown().GetPixel(5, 19));
         Assert.Equal(0f, shown().GetPixel(5, 20).a);
         Host.Frame();
         Assert.Equal(Color.red, shown().GetPixel(5, 39));
         Assert.Equal(0f, shown().GetPixel(5, 40).a);
-        Host.Frames(3);
-        Assert.Equal(Color.red, shown().GetPixel(5, 99));
+        Host.Frames(4);
+        Assert.Equal(Color.red, shown().GetPixel(5, 101));
 
         show.gameObject.SetActive(false);
         show.WantToEmpty = true;
         show.gameObject.SetActive(true);
-        Assert.Equal(Color.red, shown().GetPixel(5, 99));
+        Assert.Equal(Color.red, shown().GetPixel(5, 101));
         show.PixelbyPixelReverse();
-        Assert.Equal(0f, shown().GetPixel(5, 99).a);
-        Assert.Equal(0f, shown().GetPixel(5, 80).a);
-        Assert.Equal(Color.red, shown().GetPixel(5, 79));
+        Assert.Equal(0f, shown().GetPixel(5, 101).a);
+        Assert.Equal(0f, shown().GetPixel(5, 82).a);
+        Assert.Equal(Color.red, shown().GetPixel(5, 81));
         show.StartCoroutine(show.PixelrReverse());
-        Host.Frames(4);
+        Host.Frames(5);
         Assert.Equal(0f, shown().GetPixel(5, 0).a);
     }
 }

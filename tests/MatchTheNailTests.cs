@@ -192,7 +192,10 @@ public class MatchTheNailTests : GameTest
         ColourFinger(2, 11);
         Assert.True(stonePanel.activeSelf && hints[2].activeSelf);
 
+        stones[4].ChangeImage();
+        Host.Frame();
         stones[1].ChangeImage();
+        Assert.True(stickersonScroller.stonesPrefabs3.TrueForAll(stone => stone != null));
         PlaceAndConfirm(2, new Vector3(-0.3f, 0.25f, 0), 0.6f);
         Transform items = s.decor[2].transform.GetChild(1);
         Assert.Equal(new Vector3(-0.3f, 0.2f, items.GetChild(0).localPosition.z), items.GetChild(0).localPosition);
@@ -256,6 +259,11 @@ public class MatchTheNailTests : GameTest
         Assert.Equal(0f, nail.GetPixel(21, 21).a);
         Assert.False(stickerPanel.activeSelf || newColoring.matchingDone || selectNailPolish.myColorMatched);
         Assert.True(s.coloringObj.activeSelf);
+
+        polishes[2].NailPolishSelected();
+        polishes[5].newTexture = Art("glitter");
+        polishes[5].TextureSelected();
+        Assert.False(selectNailPolish.myColorMatched);
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class PolishPaintingTests : GameTest
         Scene(() =>
         {
             s = new SalonScene();
+            Scenes.Make("Escape").AddComponent<EscapeScript>();
             GameObject removerBtn = Scenes.Button("Remover", new Vector3(5, -3, 0));
             rem = removerBtn.AddComponent<remover>();
             rem.tabColor = Scenes.Art("removerDown");
@@ -37,6 +38,7 @@ public class PolishPaintingTests : GameTest
             texturePolish = Polish("glitter", 0);
             texturePolish.newTexture = SalonScene.SpriteOf(SalonScene.Filled(100, new Color(0.5f, 0.2f, 0.9f, 1)));
         });
+        Host.Frame();
         SalonScene.Choose(s, 0);
     }
 
@@ -46,6 +48,7 @@ public class PolishPaintingTests : GameTest
     [Fact]
     public void StrokePaintsThePolishInsideTheBoundaryAndTheRemoverErases()
     {
+        Host.SetScreen(1280, 1000);
         Build();
         polish.NailPolishSelected();
         Assert.True(caps.transform.GetChild(0).GetChild(2).gameObject.activeSelf);
@@ -82,6 +85,13 @@ public class PolishPaintingTests : GameTest
         Drag(Nail(-0.1f), Nail(0f), Nail(0.1f));
         Assert.Equal(new Color(0.5f, 0.2f, 0.9f, 1), Pixel(50, 50));
         Assert.Equal(0f, Pixel(50, 70).a);
+
+        polish.NailPolishSelected();
+        Drag(Nail(-0.1f), Nail(0f), Nail(0.1f));
+        texturePolish.TextureSelected();
+        s.anim.SendMessage("S1Done");
+        Drag(Nail(-0.1f), Nail(0f), Nail(0.1f));
+        Assert.Equal(0f, Pixel(50, 50).a);
 
         GameObject petals = Scenes.Make("Petals");
         for (int i = 0; i < 2; i++)

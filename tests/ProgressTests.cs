@@ -32,6 +32,10 @@ public class ProgressTests : GameTest
         Host.Frames(65);
         Assert.True(showHint.Iscomplete);
         Assert.False(areas.IsWorkDone[0] || areas.IsWorkDone[1]);
+        areas.UpdateStatus(0);
+        areas.UpdateStatus(1);
+        Host.Frame();
+        Assert.True(areas.IsWorkDone[0]);
         Host.Frames(70);
         Assert.False(hint.Hand.activeSelf);
     }

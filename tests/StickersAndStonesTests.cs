@@ -17,6 +17,7 @@ public class StickersAndStonesTests : GameTest
             s = new SalonScene();
             decor = Scenes.Make("decor0", null, new Vector3(-0.02f, 0.66f, -1f));
             Scenes.Make("base", decor.transform);
+            GameObject decor1 = Scenes.Make("decor1", null, new Vector3(-0.02f, 0.66f, -1f));
             stickerPanel = Scenes.Make("StickerPanel");
             stonePanel = Scenes.Make("StonePanel");
             stonePanel.SetActive(false);
@@ -28,7 +29,7 @@ public class StickersAndStonesTests : GameTest
                 item.AddComponent<AudioSource>();
                 stickersonScroller sc = items[i] = item.AddComponent<stickersonScroller>();
                 (sc.stoneprefab, sc.path, sc.pathForScroller, sc.notMatchingScene) = (i < 2 ? sticker : stone, "GamePlay/stickers/nail/", "GamePlay/stickers/scroller/", true);
-                sc.finalParent = decor;
+                (sc.finalParent, sc.finalParent1) = (decor, decor1);
             }
             toStones = Scenes.Button("ToStones", new Vector3(5, -3, 0)).AddComponent<nextbtnSticker>();
             (toStones.ObjToHandle, toStones.stonescrol, toStones.stickerscrol) = (new[] { decor }, stonePanel, stickerPanel);
@@ -89,6 +90,10 @@ public class StickersAndStonesTests : GameTest
         Assert.False(nailanimBack.f1 || s.holder.activeSelf || stonePanel.activeSelf || textureCanvas.activeSelf);
         Assert.False(handPose.GetComponent<Animator>().GetBool("thumb") || s.btnObj.GetComponent<Animator>().GetBool("outside"));
         Assert.Equal(1f, handPose.GetComponent<Animator>().speed);
+
+        SalonScene.Choose(s, 1);
+        items[0].changeSticker();
+        Assert.True(sticker != null);
     }
 
     [Fact]
