@@ -88,8 +88,7 @@ public class AppController : MonoBehaviour {
 	public static float getMWidth(float pWidth)
 	{
 		float w= pWidth*100/1280.0f ;
-		float ww=(w /100)*(float)Screen.width;
-		return ww;
+		return (w /100)*Screen.width;
 		
 		
 	}
@@ -101,8 +100,7 @@ public class AppController : MonoBehaviour {
 	public static float getMHeight(float pHeight)
 	{
 		float h =(((pHeight *100)/720.0f)) ;
-		float hh=(h /100.0f)* Screen.height ;
-		return hh;
+		return (h /100.0f)* Screen.height ;
 		
 		
 	}
@@ -112,8 +110,7 @@ public class AppController : MonoBehaviour {
 	public static float getRWidth(float pWidth)
 	{
 		float w = (pWidth * 100.0f ) / Screen.width;
-		float ww = (w / 100.0f) *1280.0f  ;
-		return ww;
+		return (w / 100.0f) *1280.0f  ;
 		
 		
 		
@@ -122,7 +119,6 @@ public class AppController : MonoBehaviour {
 	public static float getRHeight(float pHeight)
 	{
 		float h = (pHeight * 100.0f) / Screen.height;
-		float hh = (h / 100.0f) * 720.0f ;
-		return hh;
+		return (h / 100.0f) * 720.0f ;
 	}
 }

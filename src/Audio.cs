@@ -6,11 +6,11 @@ public class Audio : MonoBehaviour {
 	void Awake () {
 		// If an object named "GamePlayM" exists, it is destroyed and SoundInit.AudioBegin is
 		// cleared.
-		GameObject tempGameObject =  GameObject.Find ("GamePlayM") as GameObject;
-		if(tempGameObject)
+		GameObject gamePlayMusic = GameObject.Find ("GamePlayM");
+		if(gamePlayMusic)
 		{
 			SoundInit.AudioBegin = false;
-			Destroy(tempGameObject);
+			Destroy(gamePlayMusic);
 		}
 	}
 	

@@ -83,8 +83,7 @@ public class BackBtn : MonoBehaviour
                     GameObject copyObj = GameObject.FindWithTag("stickerChild");
                     if (copyObj != null)
                     {
-                        GameObject img = copyObj.transform.parent.gameObject;
-                        Destroy(img);
+                        Destroy(copyObj.transform.parent.gameObject);
                     }
                     stickerObj.SetActive(false);
                     textureObj.SetActive(true);

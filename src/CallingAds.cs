@@ -11,7 +11,7 @@ public class CallingAds : MonoBehaviour
     {
         // This needs an active object named "AdMob" holding GoogleMobileAdsDemoScript. Find runs
         // on every call.
-        GameObject.Find("AdMob").gameObject.GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+        GameObject.Find("AdMob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
     }
     public void ShowUnityAd()
     {

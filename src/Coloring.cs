@@ -67,8 +67,6 @@ public class Coloring : MonoBehaviour
         // maskedSpriteTexture.
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring1>().maskedSpriteTexture.width) / 2,
                                          transformPixelPosition.y - AppController.getMHeight(GetComponent<newColoring1>().maskedSpriteTexture.height) / 2);
-        Vector2 pixelDimentions = new Vector2(GetComponent<newColoring1>().maskedSpriteTexture.width,
-            ((GetComponent<newColoring1>().maskedSpriteTexture.height)));
         // Removes the object's scale around its screen centre, using localScale.y for both axes.
         // Example: centre x 500, touch x 600 and scale 2 give 550.
         Vector2 zoomedPixelPosition = new Vector2(

@@ -27,7 +27,7 @@ public class HandSelector : MonoBehaviour {
 		if (isLock) {
 			// The unlock key is this GameObject's name, so renaming the object in the scene
 			// changes which saved flag unlocks it.
-			if(PlayerPrefs.GetInt(gameObject.name.ToString())==1){
+			if(PlayerPrefs.GetInt(gameObject.name)==1){
 				
 				AppController.curentHand=AllHands.allHands[HandNumber];
 				AppController.CurentHandNumber=HandNumber;

@@ -26,7 +26,7 @@ public class MakeCircle : MonoBehaviour {
 		for (int i=0; i < numPoints; i++)
 		{			  
 			// Spaces items evenly, e.g. 4 items sit at 0, 90, 180 and 270 degrees.
-			float fi = (float)i/(float)numPoints;
+			float fi = (float)i/numPoints;
 			// 2Piは360度のこと。
 			// Angleに0～360度の値を代入している
 			float angle = fi * Mathf.PI * 2;

@@ -25,7 +25,7 @@ void Awake()
 		if(isLock == true)
 		{
 			// Locked items apply only once the PlayerPrefs key named after this object is 1.
-			if(PlayerPrefs.GetInt(gameObject.name+"") == 1)
+			if(PlayerPrefs.GetInt(gameObject.name) == 1)
 			{
 				apply.transform.GetComponent<SpriteRenderer>().sprite = GetComponent<Image>().sprite;
 				apply.GetComponent<newColoring1>().Start();

@@ -110,11 +110,11 @@ public class ShowPixels : MonoBehaviour {
 	public IEnumerator PixelrReverse(){
 		for(float i = maskedSprite.height - 1; i > 0; i = i - jump){
 			for (int j = (int)i; j > i - jump && j >= 0; j--) {
-				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
+				colorPixel = originalSpriteTexture.GetPixels (0, j, maskedSprite.width, 1);
 				for (int k = 0; k < colorPixel.Length; k++) {
 					colorPixel [k].a = 0;
 				}
-				maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
+				maskedSprite.SetPixels (0, j, maskedSprite.width, 1, colorPixel);
 			}
 			maskedSprite.Apply ();
 			yield return null;
@@ -129,8 +129,8 @@ public class ShowPixels : MonoBehaviour {
 		if (i <= maskedSprite.height) {
 			for(int j = (int)i; j < jump + i; j++){
 				if(j < maskedSprite.height){
-					colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
-					maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
+					colorPixel = originalSpriteTexture.GetPixels (0, j, maskedSprite.width, 1);
+					maskedSprite.SetPixels (0, j, maskedSprite.width, 1, colorPixel);
 				}
 			}
 			maskedSprite.Apply ();

@@ -463,7 +463,6 @@ public static class TextureExtension
     var h = aTex.height;
     var colors = aTex.GetPixels();
     var mask = new byte[colors.Length];
-    var refCol = aBorderColor;
     var queue = new Queue<Point>();
     queue.Enqueue(new Point(aX, aY));
     while (queue.Count > 0)
@@ -472,27 +471,27 @@ public static class TextureExtension
       var seedIsStop = false;
       for (var x = p.x; x < w; x++)
       {
-        if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == refCol)
+        if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == aBorderColor)
         {
           seedIsStop = x == p.x;
           break;
         }
         colors[x + p.y * w] = aFillColor;
         mask[x + p.y * w] = 1;
-        if (p.y + 1 < h && mask[x + p.y * w + w] == 0 && colors[x + p.y * w + w] != refCol)
+        if (p.y + 1 < h && mask[x + p.y * w + w] == 0 && colors[x + p.y * w + w] != aBorderColor)
           queue.Enqueue(new Point(x, p.y + 1));
-        if (p.y - 1 >= 0 && mask[x + p.y * w - w] == 0 && colors[x + p.y * w - w] != refCol)
+        if (p.y - 1 >= 0 && mask[x + p.y * w - w] == 0 && colors[x + p.y * w - w] != aBorderColor)
           queue.Enqueue(new Point(x, p.y - 1));
       }
       for (var x = p.x - 1; x >= 0 && !seedIsStop; x--)
       {
-        if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == refCol)
+        if (mask[x + p.y * w] > 0 || colors[x + p.y * w] == aBorderColor)
           break;
         colors[x + p.y * w] = aFillColor;
         mask[x + p.y * w] = 1;
-        if (p.y + 1 < h && mask[x + p.y * w + w] == 0 && colors[x + p.y * w + w] != refCol)
+        if (p.y + 1 < h && mask[x + p.y * w + w] == 0 && colors[x + p.y * w + w] != aBorderColor)
           queue.Enqueue(new Point(x, p.y + 1));
-        if (p.y - 1 >= 0 && mask[x + p.y * w - w] == 0 && colors[x + p.y * w - w] != refCol)
+        if (p.y - 1 >= 0 && mask[x + p.y * w - w] == 0 && colors[x + p.y * w - w] != aBorderColor)
           queue.Enqueue(new Point(x, p.y - 1));
       }
     }

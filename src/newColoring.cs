@@ -122,7 +122,7 @@ public class newColoring : MonoBehaviour
         maskedSpriteTexture = new Texture2D(originalWidth, originalHeight, TextureFormat.RGBA32, false);
         // Reads the whole texture from (0,0), so this assumes the sprite fills its texture and the
         // texture is readable.
-        Color[] originalSpritePixels = originalSprite.texture.GetPixels((int)0, (int)0, originalWidth, originalHeight);
+        Color[] originalSpritePixels = originalSprite.texture.GetPixels(0, 0, originalWidth, originalHeight);
         maskedSpriteTexture.SetPixels(originalSpritePixels);
         maskedSpriteTexture.Apply();
 
@@ -574,7 +574,7 @@ public class newColoring : MonoBehaviour
         int originalWidth = originalSpriteTexture.width;
         int originalHeight = originalSpriteTexture.height;
         maskedSpriteTexture = new Texture2D(originalWidth, originalHeight, TextureFormat.RGBA32, false);
-        Color[] originalSpritePixels = originalSprite.texture.GetPixels((int)0, (int)0, originalWidth, originalHeight);
+        Color[] originalSpritePixels = originalSprite.texture.GetPixels(0, 0, originalWidth, originalHeight);
         if (action == ACTION.APPEAR)
         {
             for (int i = 0; i < originalSpritePixels.Length; i++)

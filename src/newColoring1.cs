@@ -67,12 +67,11 @@ public class newColoring1 : MonoBehaviour {
 		// Must follow CreateDummySprite, which allocates maskedSpriteTexture; FirstTime then
 		// overwrites its pixels.
 		FirstTime();
-		Vector2 b = Camera.main.WorldToScreenPoint(transform.localPosition);
-		Vector2 p = new Vector2 (b.x, b.y);
+		Vector2 centre = Camera.main.WorldToScreenPoint(transform.localPosition);
 		// Screen position of the texture's lower-left corner: the sprite centre minus half its
 		// converted size. Example: a centre at x = 400 with a converted width of 200 gives x =
 		// 300.
-		rectPositionMin = new Vector2 (p.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, p.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
+		rectPositionMin = new Vector2 (centre.x - AppController.getMWidth (maskedSpriteTexture.width) / 2, centre.y - AppController.getMHeight (maskedSpriteTexture.height) / 2);
         // Alpha written by the DISAPPEAR branches of PaintIt and EatIt. Those branches only run
         // when action is DISAPPEAR, where this is 0.
         switch (action) {
@@ -314,10 +313,7 @@ public class newColoring1 : MonoBehaviour {
     {
         Color zeroAlphaColor = new Color(0.996f, 0.996f, 0.996f, 0);
 
-        int wid = maskedSpriteTexture.width * maskedSpriteTexture.height;
-        Color[] colors = new Color[wid];
-        Color[] pixels = maskedSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
-        colors = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
+        Color[] colors = originalSpriteTexture.GetPixels(0, 0, maskedSpriteTexture.width, maskedSpriteTexture.height);
 
         for (int i = 0; i < colors.Length; i++)
         {

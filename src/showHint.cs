@@ -20,7 +20,7 @@ public class showHint : MonoBehaviour {
     public List<int> SkipIndex = new List<int>();
 	void Start () {
         count = 0;
-            _unlockScene = unlcScene.GetComponent<unlockScene>() as unlockScene;
+            _unlockScene = unlcScene.GetComponent<unlockScene>();
         _showHint = true;
         Iscomplete = false;
     }

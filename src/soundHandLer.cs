@@ -10,8 +10,8 @@ public class soundHandLer : MonoBehaviour {
 	void Start () {
 		_sound = new List<AudioClip> ();
 		source = GetComponent<AudioSource> ();
-		foreach (AudioClip temp in sound) {
-			_sound.Add(temp);
+		foreach (AudioClip clip in sound) {
+			_sound.Add(clip);
 		}
 
 	}
@@ -32,13 +32,13 @@ public class soundHandLer : MonoBehaviour {
 				source.loop = false;
 
 			source.clip = _sound [index];
-			source.GetComponent<AudioSource> ().Play ();
+			source.Play ();
 
 		}
 	}
 
 	public static void stopSound(){
-		source.GetComponent<AudioSource> ().Stop ();
+		source.Stop ();
 	}
 
 }
