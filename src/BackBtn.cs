@@ -45,23 +45,23 @@ public class BackBtn : MonoBehaviour
                     AppController.isReadyToPaint = true;
                     if (nailanimBack.f1)
                     {
-                        ObjtoHandle[0].transform.position = new Vector3(0, 0, 0);
+                        ObjtoHandle[0].transform.position = Vector3.zero;
                     }
                     if (nailanimBack.f2)
                     {
-                        ObjtoHandle[1].transform.position = new Vector3(0, 0, 0);
+                        ObjtoHandle[1].transform.position = Vector3.zero;
                     }
                     if (nailanimBack.f3)
                     {
-                        ObjtoHandle[2].transform.position = new Vector3(0, 0, 0);
+                        ObjtoHandle[2].transform.position = Vector3.zero;
                     }
                     if (nailanimBack.f4)
                     {
-                        ObjtoHandle[3].transform.position = new Vector3(0, 0, 0);
+                        ObjtoHandle[3].transform.position = Vector3.zero;
                     }
                     if (nailanimBack.f5)
                     {
-                        ObjtoHandle[4].transform.position = new Vector3(0, 0, 0);
+                        ObjtoHandle[4].transform.position = Vector3.zero;
                     }
 
                     colorObj.SetActive(true);

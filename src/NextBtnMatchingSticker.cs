@@ -43,7 +43,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         // Reparenting keeps the world transform, so the local values are reset to
                         // sit exactly on the reference slot.
                         stickerContainer.transform.localPosition = Vector3.zero;
-                        stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                        stickerContainer.transform.localRotation = Quaternion.identity;
                         stickerContainer.transform.localScale = Vector3.one;
 
                         // Stops one short of childCount, so the last child keeps its position.
@@ -67,7 +67,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         // Attaches the whole decoration set to the finger's nail. Scale and local
                         // position are then reset because the move keeps the old world transform.
                         ObjToHandle[0].transform.parent = f1.transform;
-                        ObjToHandle[0].transform.localScale = new Vector3(1, 1, 1);
+                        ObjToHandle[0].transform.localScale = Vector3.one;
 
                         ObjToHandle[0].transform.localPosition = Vector3.zero;
 
@@ -85,7 +85,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         fingerToUse.transform.GetChild(1).transform.parent = refObj[1].transform;
                         GameObject stickerContainer = refObj[1].transform.GetChild(0).gameObject;
                         stickerContainer.transform.localPosition = Vector3.zero;
-                        stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                        stickerContainer.transform.localRotation = Quaternion.identity;
                         stickerContainer.transform.localScale = Vector3.one;
 
                         for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -103,7 +103,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
 
                         ObjToHandle[1].transform.parent = f2.transform;
 
-                        ObjToHandle[1].transform.localScale = new Vector3(1, 1, 1);
+                        ObjToHandle[1].transform.localScale = Vector3.one;
                         ObjToHandle[1].transform.localPosition = Vector3.zero;
 
                         btnObj.SetActive(true);
@@ -117,7 +117,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         fingerToUse.transform.GetChild(1).transform.parent = refObj[2].transform;
                         GameObject stickerContainer = refObj[2].transform.GetChild(0).gameObject;
                         stickerContainer.transform.localPosition = Vector3.zero;
-                        stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                        stickerContainer.transform.localRotation = Quaternion.identity;
                         stickerContainer.transform.localScale = Vector3.one;
 
                         for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -134,7 +134,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         }
                         ObjToHandle[2].transform.parent = f3.transform;
 
-                        ObjToHandle[2].transform.localScale = new Vector3(1, 1, 1);
+                        ObjToHandle[2].transform.localScale = Vector3.one;
                         ObjToHandle[2].transform.localPosition = Vector3.zero;
 
                         btnObj.SetActive(true);
@@ -148,7 +148,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         fingerToUse.transform.GetChild(1).transform.parent = refObj[3].transform;
                         GameObject stickerContainer = refObj[3].transform.GetChild(0).gameObject;
                         stickerContainer.transform.localPosition = Vector3.zero;
-                        stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                        stickerContainer.transform.localRotation = Quaternion.identity;
                         stickerContainer.transform.localScale = Vector3.one;
 
                         for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -165,7 +165,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         }
                         ObjToHandle[3].transform.parent = f4.transform;
 
-                        ObjToHandle[3].transform.localScale =new  Vector3(1, 1, 1);
+                        ObjToHandle[3].transform.localScale = Vector3.one;
                         ObjToHandle[3].transform.localPosition = Vector3.zero;
 
                         btnObj.SetActive(true);
@@ -179,7 +179,7 @@ public class NextBtnMatchingSticker : MonoBehaviour
                         fingerToUse.transform.GetChild(1).transform.parent = refObj[4].transform;
                         GameObject stickerContainer = refObj[4].transform.GetChild(0).gameObject;
                         stickerContainer.transform.localPosition = Vector3.zero;
-                        stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                        stickerContainer.transform.localRotation = Quaternion.identity;
                         stickerContainer.transform.localScale = Vector3.one;
 
                         for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)

@@ -36,7 +36,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 // Reparenting keeps the world transform, so the local values are reset to sit on
                 // the reference slot.
                 stickerContainer.transform.localPosition = Vector3.zero;
-                stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                stickerContainer.transform.localRotation = Quaternion.identity;
                 stickerContainer.transform.localScale = Vector3.one;
 
                 // The last child keeps its position. With 3 children, only indices 0 and 1 move to
@@ -59,7 +59,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 // Attaches the decorations to the finger. Scale and local position are reset
                 // because the move keeps the old world transform.
                 ObjToHandle[0].transform.parent = f1.transform;
-                ObjToHandle[0].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[0].transform.localScale = Vector3.one;
 
                 ObjToHandle[0].transform.localPosition = Vector3.zero;
 
@@ -75,7 +75,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 fingerToUse.transform.GetChild(1).transform.parent = refObj[1].transform;
                 GameObject stickerContainer = refObj[1].transform.GetChild(0).gameObject;
                 stickerContainer.transform.localPosition = Vector3.zero;
-                stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                stickerContainer.transform.localRotation = Quaternion.identity;
                 stickerContainer.transform.localScale = Vector3.one;
 
                 for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -92,7 +92,7 @@ public class NextBtnMatchingStone : MonoBehaviour
 
                 ObjToHandle[1].transform.parent = f2.transform;
 
-                ObjToHandle[1].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[1].transform.localScale = Vector3.one;
                 ObjToHandle[1].transform.localPosition = Vector3.zero;
 
                 btnObj.SetActive(true);
@@ -106,7 +106,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 fingerToUse.transform.GetChild(1).transform.parent = refObj[2].transform;
                 GameObject stickerContainer = refObj[2].transform.GetChild(0).gameObject;
                 stickerContainer.transform.localPosition = Vector3.zero;
-                stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                stickerContainer.transform.localRotation = Quaternion.identity;
                 stickerContainer.transform.localScale = Vector3.one;
 
                 for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -123,7 +123,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 }
                 ObjToHandle[2].transform.parent = f3.transform;
 
-                ObjToHandle[2].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[2].transform.localScale = Vector3.one;
                 ObjToHandle[2].transform.localPosition = Vector3.zero;
 
                 btnObj.SetActive(true);
@@ -137,7 +137,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 Debug.Log("idaa");
                 GameObject stickerContainer = refObj[3].transform.GetChild(0).gameObject;
                 stickerContainer.transform.localPosition = Vector3.zero;
-                stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                stickerContainer.transform.localRotation = Quaternion.identity;
                 stickerContainer.transform.localScale = Vector3.one;
 
                 for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)
@@ -154,7 +154,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 }
                 ObjToHandle[3].transform.parent = f4.transform;
 
-                ObjToHandle[3].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[3].transform.localScale = Vector3.one;
                 ObjToHandle[3].transform.localPosition = Vector3.zero;
 
                 btnObj.SetActive(true);
@@ -168,7 +168,7 @@ public class NextBtnMatchingStone : MonoBehaviour
                 fingerToUse.transform.GetChild(1).transform.parent = refObj[4].transform;
                 GameObject stickerContainer = refObj[4].transform.GetChild(0).gameObject;
                 stickerContainer.transform.localPosition = Vector3.zero;
-                stickerContainer.transform.localRotation = Quaternion.Euler(0, 0, 0);
+                stickerContainer.transform.localRotation = Quaternion.identity;
                 stickerContainer.transform.localScale = Vector3.one;
 
                 for (int i = 0; i < stickerContainer.transform.childCount - 1; i++)

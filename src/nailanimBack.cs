@@ -61,9 +61,9 @@ public class nailanimBack : MonoBehaviour {
 			// The reparent must come before scale, rotation and position are reset, or those
 			// values would be relative to the old parent.
 			thumb.transform.parent = finger.transform;
-			thumb.transform.localScale = new Vector3(1f, 1f, 1f);
-			thumb.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			thumb.transform.position = new Vector3(0f, 0f, 0f);
+			thumb.transform.localScale = Vector3.one;
+			thumb.transform.rotation = Quaternion.identity;
+			thumb.transform.position = Vector3.zero;
         // In matching mode the last child is left where it is. The other children are stacked at
         // one shared world point. The else-if test is always the opposite of the if test, so it
         // acts as a plain else.
@@ -104,9 +104,9 @@ public class nailanimBack : MonoBehaviour {
 
 			finger.SetActive(true);
 			index1.transform.parent = finger.transform;
-			index1.transform.localScale = new Vector3(1f, 1f, 1f);
-			index1.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			index1.transform.position = new Vector3(0f, 0f, 0f);
+			index1.transform.localScale = Vector3.one;
+			index1.transform.rotation = Quaternion.identity;
+			index1.transform.position = Vector3.zero;
             if (AppController.isMatching) {
                 for (int i = 0; i < index1.transform.childCount - 1; i++) {
                     index1.transform.GetChild(i).transform.position = new Vector3(-0.02f, 0.66f, 0f);
@@ -138,9 +138,9 @@ public class nailanimBack : MonoBehaviour {
 
 			finger.SetActive(true);
 			index2.transform.parent = finger.transform;
-			index2.transform.localScale = new Vector3(1f, 1f, 1f);
-			index2.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			index2.transform.position = new Vector3(0f, 0f, 0f);
+			index2.transform.localScale = Vector3.one;
+			index2.transform.rotation = Quaternion.identity;
+			index2.transform.position = Vector3.zero;
             if (AppController.isMatching) {
                 for (int i = 0; i < index2.transform.childCount - 1; i++) {
                     index2.transform.GetChild(i).transform.position = new Vector3(-0.02f, 0.66f, 0f);
@@ -171,9 +171,9 @@ public class nailanimBack : MonoBehaviour {
 
 			finger.SetActive(true);
 			index3.transform.parent = finger.transform;
-			index3.transform.localScale = new Vector3(1f, 1f, 1f);
-			index3.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			index3.transform.position = new Vector3(0f, 0f, 0f);
+			index3.transform.localScale = Vector3.one;
+			index3.transform.rotation = Quaternion.identity;
+			index3.transform.position = Vector3.zero;
             if (AppController.isMatching) {
                 for (int i = 0; i < index3.transform.childCount - 1; i++) {
                     index3.transform.GetChild(i).transform.position = new Vector3(-0.02f, 0.66f, 0f);
@@ -204,9 +204,9 @@ public class nailanimBack : MonoBehaviour {
 
 			finger.SetActive(true);
 			index4.transform.parent = finger.transform;
-			index4.transform.localScale = new Vector3(1f, 1f, 1f);
-			index4.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
-			index4.transform.position = new Vector3(0f, 0f, 0f);
+			index4.transform.localScale = Vector3.one;
+			index4.transform.rotation = Quaternion.identity;
+			index4.transform.position = Vector3.zero;
             if (AppController.isMatching) {
                 for (int i = 0; i < index4.transform.childCount - 1; i++) {
                     index4.transform.GetChild(i).transform.position = new Vector3(-0.02f, 0.66f, 0f);

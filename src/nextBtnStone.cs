@@ -92,7 +92,7 @@ public class nextBtnStone : MonoBehaviour {
                 // Reparents the decoration container to the finished finger, then resets scale to
                 // 1 and position to zero so it sits on that finger's origin.
                 ObjToHandle[0].transform.parent = f1.transform;
-                ObjToHandle[0].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[0].transform.localScale = Vector3.one;
                 ObjToHandle[0].transform.localPosition = Vector3.zero;
                 btnObj.SetActive(true);
                 // Brings the finger selection buttons back to the origin.
@@ -129,7 +129,7 @@ public class nextBtnStone : MonoBehaviour {
                 }
 
                 ObjToHandle[1].transform.parent = f2.transform;
-                ObjToHandle[1].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[1].transform.localScale = Vector3.one;
                 ObjToHandle[1].transform.localPosition = Vector3.zero;
                 btnObj.SetActive(true);
                 selectionBtnObjs.transform.position = Vector3.zero;
@@ -161,7 +161,7 @@ public class nextBtnStone : MonoBehaviour {
                 }
 
                 ObjToHandle[2].transform.parent = f3.transform;
-                ObjToHandle[2].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[2].transform.localScale = Vector3.one;
                 ObjToHandle[2].transform.localPosition = Vector3.zero;
                 btnObj.SetActive(true);
                 selectionBtnObjs.transform.position = Vector3.zero;
@@ -197,7 +197,7 @@ public class nextBtnStone : MonoBehaviour {
                 }
 
                 ObjToHandle[3].transform.parent = f4.transform;
-                ObjToHandle[3].transform.localScale = new Vector3(1, 1, 1);
+                ObjToHandle[3].transform.localScale = Vector3.one;
                 ObjToHandle[3].transform.localPosition = Vector3.zero;
                 btnObj.SetActive(true);
                 selectionBtnObjs.transform.position = Vector3.zero;
@@ -230,7 +230,7 @@ public class nextBtnStone : MonoBehaviour {
                     }
 
                     ObjToHandle[4].transform.parent = f5.transform;
-                    ObjToHandle[4].transform.localScale = new Vector3(1, 1, 1);
+                    ObjToHandle[4].transform.localScale = Vector3.one;
                     ObjToHandle[4].transform.localPosition = Vector3.zero;
                     btnObj.SetActive(true);
                     selectionBtnObjs.transform.position = Vector3.zero;

@@ -80,7 +80,7 @@ public class stickersonScroller : MonoBehaviour
                 if (nailanimBack.f1)
                 {
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     // The resource name is path plus this item's current sprite name; both
                     // children show the same sprite.
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
@@ -145,7 +145,7 @@ public class stickersonScroller : MonoBehaviour
                 if (nailanimBack.f2)
                 {
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent1.transform;
@@ -194,7 +194,7 @@ public class stickersonScroller : MonoBehaviour
                 if (nailanimBack.f3)
                 {
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent2.transform;
@@ -245,7 +245,7 @@ public class stickersonScroller : MonoBehaviour
                 if (nailanimBack.f4)
                 {
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent3.transform;
@@ -294,7 +294,7 @@ public class stickersonScroller : MonoBehaviour
                 if (nailanimBack.f5)
                 {
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent4.transform;
@@ -361,7 +361,7 @@ public class stickersonScroller : MonoBehaviour
                 {
 
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent.transform;
@@ -376,7 +376,7 @@ public class stickersonScroller : MonoBehaviour
 
                 if (nailanimBack.f2)
                 {
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent1.transform;
@@ -392,7 +392,7 @@ public class stickersonScroller : MonoBehaviour
                 {
 
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent2.transform;
@@ -409,7 +409,7 @@ public class stickersonScroller : MonoBehaviour
                 {
 
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent3.transform;
@@ -426,7 +426,7 @@ public class stickersonScroller : MonoBehaviour
                 {
 
 
-                    GameObject obj = Instantiate(stoneprefab, new Vector3(0f, 0f, 0f), stoneprefab.transform.rotation);
+                    GameObject obj = Instantiate(stoneprefab, Vector3.zero, stoneprefab.transform.rotation);
                     obj.transform.GetChild(0).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.GetChild(0).transform.GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>(path + GetComponent<Image>().sprite.name);
                     obj.transform.parent = finalParent4.transform;
