@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 
 public class CallingAds : MonoBehaviour
 {
-    Video obj = new Video();
+    Video video = new Video();
 	void Start () {
 		
 	}
@@ -15,7 +15,7 @@ public class CallingAds : MonoBehaviour
     }
     public void ShowUnityAd()
     {
-        obj.ShowRewardedAd();
+        video.ShowRewardedAd();
     }
     public void ShowAppLovin()
     {

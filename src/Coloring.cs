@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Coloring : MonoBehaviour
 {
-    private bool ClickCount = false;
+    private bool isPressed = false;
     private float counter = 0f;
     private float timer = 0f;
     private Texture2D originalSpriteTexture;
@@ -20,22 +20,22 @@ public class Coloring : MonoBehaviour
     {
         // Sets the shared fill colour that Position paints with.
         AppController.c = Color.cyan;
-        Vector3 x = Camera.main.WorldToScreenPoint(transform.localPosition);
-        transformPixelPosition = new Vector2(x.x, x.y);
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(transform.localPosition);
+        transformPixelPosition = new Vector2(screenPoint.x, screenPoint.y);
     }
     // Update is called once per frame
     void Update()
     {
         if (Utility.isClicked_2D(GetComponent<Collider2D>()))
         {
-            ClickCount = true;
+            isPressed = true;
         }
         if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended)
         {
-            if (ClickCount == true)
+            if (isPressed == true)
             {
                 Position(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
-                ClickCount = false;
+                isPressed = false;
             }
         }
     }
@@ -61,8 +61,8 @@ public class Coloring : MonoBehaviour
 
     void Position(Vector2 touchPos)
     {
-        Vector3 x = Camera.main.WorldToScreenPoint(transform.localPosition);
-        transformPixelPosition = new Vector2(x.x, x.y);
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(transform.localPosition);
+        transformPixelPosition = new Vector2(screenPoint.x, screenPoint.y);
         // The texture comes from the newColoring1 component on this object, not from this class's
         // maskedSpriteTexture.
         rectPositionMin = new Vector2(transformPixelPosition.x - AppController.getMWidth(GetComponent<newColoring1>().maskedSpriteTexture.width) / 2,

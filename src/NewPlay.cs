@@ -4,7 +4,7 @@ using UnityEngine;
 /// Starts a short delay after a tap, then loads the next scene.
 /// </summary>
 public class NewPlay : MonoBehaviour {
- bool chek=false;
+ bool tapped=false;
  float timer;
 	// Use this for initialization
 	void Start () {
@@ -19,9 +19,9 @@ public class NewPlay : MonoBehaviour {
         if (Utility.isClicked_2D(GetComponent<Collider2D>())) {
             // Once set, this is never cleared, so the load goes ahead even if the player taps only
             // once.
-            chek = true;
+            tapped = true;
         }
-        if (chek)
+        if (tapped)
         {
             timer += Time.deltaTime;
             // Waits half a second, presumably so the tap can play out. The load request then

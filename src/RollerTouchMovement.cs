@@ -16,7 +16,7 @@ public class RollerTouchMovement : MonoBehaviour
 	public static float pinchDistanceDelta;
 	public static float pinchDistance;
 
-	public static void Calculate(Transform touch1, Rigidbody2D rgdb)
+	public static void Calculate(Transform pivot, Rigidbody2D rgdb)
 	{
 		// Reset every call so the statics read zero unless exactly one touch is moving.
 		pinchDistance = pinchDistanceDelta = 0f;
@@ -27,8 +27,8 @@ public class RollerTouchMovement : MonoBehaviour
 			Touch t1 = Input.touches[0];
 			if(t1.phase == TouchPhase.Moved)
 			{
-				pinchDistance = Vector2.Distance(touch1.position, t1.position);
-				float prevDist = Vector2.Distance(touch1.position, t1.position - t1.deltaPosition);
+				pinchDistance = Vector2.Distance(pivot.position, t1.position);
+				float prevDist = Vector2.Distance(pivot.position, t1.position - t1.deltaPosition);
 
 				pinchDistanceDelta = pinchDistance - prevDist;
 				if(Mathf.Abs(pinchDistanceDelta) > minPinchDistance)
@@ -37,8 +37,8 @@ public class RollerTouchMovement : MonoBehaviour
 					pinchDistance = pinchDistanceDelta = 0f;
 
 				
-				turnAngle = Angle(touch1.position, t1.position);
-				float prevTurn = Angle(touch1.position, t1.position - t1.deltaPosition);
+				turnAngle = Angle(pivot.position, t1.position);
+				float prevTurn = Angle(pivot.position, t1.position - t1.deltaPosition);
 				// DeltaAngle wraps across the 0/360 seam: angles -350 then -10 give -20, not 340,
 				// so the torque is -10000.
 				turnAngleDelta = Mathf.DeltaAngle(prevTurn, turnAngle);

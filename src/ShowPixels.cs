@@ -14,7 +14,7 @@ public class ShowPixels : MonoBehaviour {
 	Color[] colorPixel;
     public int constIncrement = 5;
 	 float jump;
-	private float i;
+	private float cursor;
 	#region Props
 
 	public bool WantToEmpty = false;
@@ -26,13 +26,13 @@ public class ShowPixels : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// false starts fully transparent and fills upward. true starts fully drawn, with cursor i
+		// false starts fully transparent and fills upward. true starts fully drawn, with the cursor
 		// at the top for clearing downward.
 		if (!WantToEmpty) {
 			CreateDummySprite ();
 		} else {
 			CreateDummySpriteWithSprite();
-			i = maskedSprite.height - 1;
+			cursor = maskedSprite.height - 1;
 		}
 		// Band height from integer division. Example: height 512 and constIncrement 5 give 102
 		// rows. constIncrement above the height gives 0, and the loops never advance.
@@ -122,28 +122,28 @@ public class ShowPixels : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reveals one band from cursor i per call and skips rows past the top. Calls after i passes
+	/// Reveals one band from the cursor per call and skips rows past the top. Calls after it passes
 	/// the height do nothing.
 	/// </summary>
 	public void PixelbyPixel(){
-		if (i <= maskedSprite.height) {
-			for(int j = (int)i; j < jump + i; j++){
+		if (cursor <= maskedSprite.height) {
+			for(int j = (int)cursor; j < jump + cursor; j++){
 				if(j < maskedSprite.height){
 					colorPixel = originalSpriteTexture.GetPixels (0, j, maskedSprite.width, 1);
 					maskedSprite.SetPixels (0, j, maskedSprite.width, 1, colorPixel);
 				}
 			}
 			maskedSprite.Apply ();
-			i = i + jump;
+			cursor = cursor + jump;
 		}
 	}
 	/// <summary>
-	/// Clears the band below cursor i per call. It stops once i is 5 or less.
+	/// Clears the band below the cursor per call. It stops once the cursor is 5 or less.
 	/// </summary>
 	public void PixelbyPixelReverse(){
-		if(i > 5) 
+		if(cursor > 5) 
 		{
-			for (float j = i; j > i - jump; j--) {
+			for (float j = cursor; j > cursor - jump; j--) {
 				colorPixel = originalSpriteTexture.GetPixels (0, (int)j, maskedSprite.width, 1);
 				for (int k = 0; k < colorPixel.Length; k++) {
 					colorPixel [k].a = 0;
@@ -151,7 +151,7 @@ public class ShowPixels : MonoBehaviour {
 				maskedSprite.SetPixels (0, (int)j, maskedSprite.width, 1, colorPixel);
 			}
 			maskedSprite.Apply ();
-			i = i - jump;
+			cursor = cursor - jump;
 		}
 	}
 

@@ -17,12 +17,12 @@ public static class TextureExtension
   public static void FloodFillArea(this Texture2D aTex, int aX, int aY, Color aFillColor)
   {
     // Counts the stops met by the rightward scans. The first five set AppController.isSameColor
-    // true; the sixth sets it false, and ab then freezes it. Example: a tap on a pixel that
-    // already holds the fill colour stops once and paints nothing, so the flag stays true. A real
-    // fill meets many stops, including seeds queued twice, and ends false. With no stop at all,
-    // the flag keeps its earlier value.
-    int value = 0;
-    bool ab = false;
+    // true; the sixth sets it false, and stopsCounted then freezes it. Example: a tap on a pixel
+    // that already holds the fill colour stops once and paints nothing, so the flag stays true. A
+    // real fill meets many stops, including seeds queued twice, and ends false. With no stop at
+    // all, the flag keeps its earlier value.
+    int stops = 0;
+    bool stopsCounted = false;
     var w = aTex.width;
     var h = aTex.height;
     var colors = aTex.GetPixels();
@@ -38,18 +38,18 @@ public static class TextureExtension
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || col == Color.black)
         {
-          if (!ab)
+          if (!stopsCounted)
           {
-            if (value < 5)
+            if (stops < 5)
             {
-              value++;
+              stops++;
               AppController.isSameColor = true;
             }
             
             else
             {
-              value++;
-              ab = true;
+              stops++;
+              stopsCounted = true;
               AppController.isSameColor = false;
             }
           }
@@ -151,8 +151,8 @@ public static class TextureExtension
   public static void FloodFillArea1(this Texture2D aTex, int aX, int aY, Color aFillColor)
   {
     
-    int value = 0;
-    bool ab = false;
+    int stops = 0;
+    bool stopsCounted = false;
     var w = aTex.width;
     var h = aTex.height;
     var colors = aTex.GetPixels();
@@ -168,17 +168,17 @@ public static class TextureExtension
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || (col == aFillColor || col == Color.black))
         {
-          if (!ab)
+          if (!stopsCounted)
           {
-            if (value < 5)
+            if (stops < 5)
             {
-              value++;
+              stops++;
               AppController.isSameColor = true;
             }
             else
             {
-              value++;
-              ab = true;
+              stops++;
+              stopsCounted = true;
               AppController.isSameColor = false;
             }
           }
@@ -253,8 +253,8 @@ public static class TextureExtension
   /// </summary>
   public static void FloodFillAreaForMagicWork(this Texture2D aTex, int aX, int aY, Color aFillColor)
   {
-    int value = 0;
-    bool ab = false;
+    int stops = 0;
+    bool stopsCounted = false;
     var w = aTex.width;
     var h = aTex.height;
     var colors = aTex.GetPixels();
@@ -270,18 +270,18 @@ public static class TextureExtension
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || col == Color.white)
         {
-          if (!ab)
+          if (!stopsCounted)
           {
-            if (value < 5)
+            if (stops < 5)
             {
-              value++;
+              stops++;
               AppController.isSameColor = true;
             }
 
             else
             {
-              value++;
-              ab = true;
+              stops++;
+              stopsCounted = true;
               AppController.isSameColor = false;
             }
           }
@@ -356,8 +356,8 @@ public static class TextureExtension
   /// </summary>
   public static void FloodFillAreaForMagicWork1(this Texture2D aTex, int aX, int aY, Color aFillColor)
   {
-    int value = 0;
-    bool ab = false;
+    int stops = 0;
+    bool stopsCounted = false;
     var w = aTex.width;
     var h = aTex.height;
     var colors = aTex.GetPixels();
@@ -373,17 +373,17 @@ public static class TextureExtension
         Color col = colors[x + p.y * w];
         if ((col == aFillColor && col.a != 0f) || (col == aFillColor || col == Color.white))
         {
-          if (!ab)
+          if (!stopsCounted)
           {
-            if (value < 5)
+            if (stops < 5)
             {
-              value++;
+              stops++;
               AppController.isSameColor = true;
             }
             else
             {
-              value++;
-              ab = true;
+              stops++;
+              stopsCounted = true;
               AppController.isSameColor = false;
             }
           }

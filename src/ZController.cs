@@ -13,12 +13,12 @@ public class ZController : MonoBehaviour {
 	{
 		// Rotation is read first and always written back at the end, so frames without a twist
 		// leave it unchanged.
-		Quaternion tr = transform.rotation;
+		Quaternion newRotation = transform.rotation;
 		
 		if (Input.touchCount > 1) {
 		
-			Vector3 wp = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-				Vector2 touchPos = new Vector2(wp.x, wp.y);
+			Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 touchPos = new Vector2(worldPoint.x, worldPoint.y);
 				
 				// Only the first touch must land on this collider; the twist applies when that
 				// point's topmost collider is this one.
@@ -28,17 +28,17 @@ public class ZController : MonoBehaviour {
 			if (Mathf.Abs(DetectTouchMovement.turnAngleDelta) > 0f) {
 				
 				{
-					Vector3 ver3 = Vector3.zero;
-					ver3.z = DetectTouchMovement.turnAngleDelta;
+					Vector3 rotationDeg = Vector3.zero;
+					rotationDeg.z = DetectTouchMovement.turnAngleDelta;
 					// Multiplying on the right turns about the object's own z axis by the frame's
 					// delta.
-					tr = tr * Quaternion.Euler(ver3);
+					newRotation = newRotation * Quaternion.Euler(rotationDeg);
 				}
 	            ///rotation here
 			}
 			
 			}
 		}
-		transform.rotation = tr;
+		transform.rotation = newRotation;
 	}
 }

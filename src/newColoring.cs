@@ -29,12 +29,12 @@ public class newColoring : MonoBehaviour
     public Texture2D originalSpriteTexture;
     Texture2D maskedSpriteTexture;
     Color colorPixel;
-    Color maskCOlor;
+    Color previousMaskedColor;
     Vector2 rectPositionMin;
     Vector2 touchPos;
     Color spritecolor;
 
-    float newAlphaVelue;
+    float newAlphaValue;
 
     Texture2D nugTexture;
     public GameObject boundary;
@@ -77,9 +77,9 @@ public class newColoring : MonoBehaviour
             }
         }
         CreateDummySprite();
-        Vector3 temp = Camera.main.WorldToScreenPoint(transform.localPosition);
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(transform.localPosition);
 
-        Vector2 CentrePointInScreenSpace = new Vector2(temp.x, temp.y);
+        Vector2 CentrePointInScreenSpace = new Vector2(screenPoint.x, screenPoint.y);
 
         // rectPositionMin is the sprite's lower-left corner in screen space, found from its centre
         // minus half the texture size converted by AppController.getMWidth and getMHeight. It is
@@ -93,10 +93,10 @@ public class newColoring : MonoBehaviour
         switch (action)
         {
             case ACTION.APPEAR:
-                newAlphaVelue = 1;
+                newAlphaValue = 1;
                 break;
             case ACTION.DISAPPEAR:
-                newAlphaVelue = 0;
+                newAlphaValue = 0;
                 break;
         }
     }
@@ -486,9 +486,9 @@ public class newColoring : MonoBehaviour
 
                             // Only pixels whose alpha differs are written, which avoids extra
                             // SetPixel calls.
-                            if (colorPixel.a != newAlphaVelue)
+                            if (colorPixel.a != newAlphaValue)
                             {
-                                colorPixel.a = newAlphaVelue;
+                                colorPixel.a = newAlphaValue;
                                 maskedSpriteTexture.SetPixel(Mathf.CeilToInt(testPos.x), Mathf.CeilToInt(testPos.y), colorPixel);
                             }
                         }
@@ -518,7 +518,7 @@ public class newColoring : MonoBehaviour
                             if (!isMaskColor)
                             {
                                 colorPixel = originalSpriteTexture.GetPixel(Mathf.CeilToInt(testPos.x), Mathf.CeilToInt(testPos.y));
-                                maskCOlor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(testPos.x), Mathf.CeilToInt(testPos.y));
+                                previousMaskedColor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(testPos.x), Mathf.CeilToInt(testPos.y));
                             }
                             else
                             {
@@ -550,9 +550,9 @@ public class newColoring : MonoBehaviour
                                 colorPixel = maskColor;
                             }
 
-                            if (colorPixel.a != newAlphaVelue)
+                            if (colorPixel.a != newAlphaValue)
                             {
-                                colorPixel.a = newAlphaVelue;
+                                colorPixel.a = newAlphaValue;
                                 maskedSpriteTexture.SetPixel(Mathf.CeilToInt(testPos.x), Mathf.CeilToInt(testPos.y), colorPixel);
                             }
                         }

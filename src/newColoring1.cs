@@ -34,11 +34,11 @@ public class newColoring1 : MonoBehaviour {
     [HideInInspector]
 	public Texture2D maskedSpriteTexture;
 	Color colorPixel;
-    Color maskCOlor;
+    Color previousMaskedColor;
 	Vector2 rectPositionMin;
 	Vector2 touchPos;
 	Color spritecolor;
-	float newAlphaVelue;
+	float newAlphaValue;
 	public GameObject boundary;
 	Texture2D nugTexture;
 	Vector3 lastTouchMovePosition;
@@ -76,10 +76,10 @@ public class newColoring1 : MonoBehaviour {
         // when action is DISAPPEAR, where this is 0.
         switch (action) {
             case ACTION.APPEAR:
-				newAlphaVelue = 1;
+				newAlphaValue = 1;
             break;
 			case ACTION.DISAPPEAR:
-				newAlphaVelue = 0;
+				newAlphaValue = 0;
 			break;
 		}
 	}
@@ -122,11 +122,11 @@ public class newColoring1 : MonoBehaviour {
 
             // The touch is converted from screen to texture pixels and moved half a brush back,
             // giving the brush's lower-left corner.
-            Vector2 wordPixelStart = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) - brushTexture.height / 2);
-            Vector2 wordPixelEnd = new Vector2(AppController.getRWidth (touchInRectPixels.x) + brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) + brushTexture.height / 2);
+            Vector2 rectStart = new Vector2(AppController.getRWidth (touchInRectPixels.x) - brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) - brushTexture.height / 2);
+            Vector2 rectEnd = new Vector2(AppController.getRWidth (touchInRectPixels.x) + brushTexture.width / 2, AppController.getRHeight (touchInRectPixels.y) + brushTexture.height / 2);
 
-			int PXROUND = Mathf.RoundToInt (wordPixelStart.x);
-			int PYROUND =  Mathf.RoundToInt (wordPixelStart.y);
+			int PXROUND = Mathf.RoundToInt (rectStart.x);
+			int PYROUND =  Mathf.RoundToInt (rectStart.y);
 
 			int PXEND = PXROUND + brushTexture.width;
 			int PYEND =  PYROUND + brushTexture.height;
@@ -143,19 +143,19 @@ public class newColoring1 : MonoBehaviour {
 			int brushStartx = startx - PXROUND ;
 			int brushStarty = (starty - PYROUND );
 			
-			// These are the clipped width and height of the region, not end coordinates. Example:
-			// startx 0 and endx 54 give 54 columns.
-			int brushEndx = endx - startx;
-			int brushEndy = (endy - starty);
+			// The clipped width and height of the region. Example: startx 0 and endx 54 give 54
+			// columns.
+			int desWidth = endx - startx;
+			int desHeight = (endy - starty);
 
             // A brush lying wholly past the right or top edge gives a negative size, and nothing
             // is painted.
-            if(brushEndx >= 0 && brushEndy >= 0)
+            if(desWidth >= 0 && desHeight >= 0)
             {
-                int arrSize = brushEndx * brushEndy;
+                int arrSize = desWidth * desHeight;
 
 
-                Color[] colorss = new Color[arrSize];
+                Color[] paintedPixels = new Color[arrSize];
 
                 // The eraser zeroes alpha. In colour mode the array keeps its default of
                 // transparent black.
@@ -163,18 +163,18 @@ public class newColoring1 : MonoBehaviour {
                 {
                     if (!isColor)
                     {
-                        colorss = originalSpriteTexture.GetPixels(startx, starty, brushEndx, brushEndy);
-                        for (int k = 0; k < colorss.Length; k++)
+                        paintedPixels = originalSpriteTexture.GetPixels(startx, starty, desWidth, desHeight);
+                        for (int k = 0; k < paintedPixels.Length; k++)
                         {
-                            colorss[k].a = 0;
+                            paintedPixels[k].a = 0;
 
                         }
                     }
                     else
                     {
-                        for (int k = 0; k < colorss.Length; k++)
+                        for (int k = 0; k < paintedPixels.Length; k++)
                         {
-                            colorss[k].a = 0;
+                            paintedPixels[k].a = 0;
 
                         }
                     }
@@ -183,14 +183,14 @@ public class newColoring1 : MonoBehaviour {
                 {
                     if (!isColor)
                     {
-                        colorss = originalSpriteTexture.GetPixels(startx, starty, brushEndx, brushEndy);
+                        paintedPixels = originalSpriteTexture.GetPixels(startx, starty, desWidth, desHeight);
                     }
                     else
                     {
-                        for (int k = 0; k < colorss.Length; k++)
+                        for (int k = 0; k < paintedPixels.Length; k++)
                         {
                             // paintColorSelected must index into colorValue.
-                            colorss[k] = colorValue[AppController.paintColorSelected];
+                            paintedPixels[k] = colorValue[AppController.paintColorSelected];
 
                         }
                     }
@@ -200,30 +200,30 @@ public class newColoring1 : MonoBehaviour {
 
                 // All three reads use the same rectangle, so index p refers to the same pixel in
                 // every array.
-                Color[] colors2 = maskedSpriteTexture.GetPixels(startx, starty, brushEndx, brushEndy);
-                Color[] colors3 = brushTexture.GetPixels(brushStartx, (brushStarty), brushEndx, brushEndy);
+                Color[] previousMaskedPixels = maskedSpriteTexture.GetPixels(startx, starty, desWidth, desHeight);
+                Color[] extractPaintPixels = brushTexture.GetPixels(brushStartx, (brushStarty), desWidth, desHeight);
                 // Holds only after changeTexture has set nugTexture; the boundary must cover the
                 // painted area.
-                Color[] colors4 = nugTexture.GetPixels(startx, starty, brushEndx, brushEndy);
-                for (int p = 0; p < colorss.Length; p++)
+                Color[] extractRectPixels = nugTexture.GetPixels(startx, starty, desWidth, desHeight);
+                for (int p = 0; p < paintedPixels.Length; p++)
                 {
                     // A transparent brush pixel keeps the current mask pixel. The boundary test
                     // runs afterwards, so a transparent boundary pixel always ends fully
                     // transparent.
-                    if (colors3[p].a == 0)
+                    if (extractPaintPixels[p].a == 0)
                     {
-                        colorss[p] = colors2[p];
+                        paintedPixels[p] = previousMaskedPixels[p];
                     }
 
-                    if (colors4[p].a == 0)
+                    if (extractRectPixels[p].a == 0)
                     {
-                        colorss[p].a = 0;
+                        paintedPixels[p].a = 0;
                     }
                 }
                 
                 // No Apply here: the change reaches the GPU only when Apply is next called on this
                 // texture.
-                maskedSpriteTexture.SetPixels(startx, starty, brushEndx, brushEndy, colorss);
+                maskedSpriteTexture.SetPixels(startx, starty, desWidth, desHeight, paintedPixels);
             }
             break;
 		case ACTION.DISAPPEAR:
@@ -241,8 +241,8 @@ public class newColoring1 : MonoBehaviour {
 							colorPixel = maskColor;
 						}
 						// Writes only pixels whose alpha actually changes.
-						if(colorPixel.a != newAlphaVelue){
-							colorPixel.a = newAlphaVelue;
+						if(colorPixel.a != newAlphaValue){
+							colorPixel.a = newAlphaValue;
 							maskedSpriteTexture.SetPixel(Mathf.CeilToInt( pixelPosition.x),Mathf.CeilToInt( pixelPosition.y),colorPixel);
 						}
 					}
@@ -269,7 +269,7 @@ public class newColoring1 : MonoBehaviour {
 					if(brushTextureColor[i,j].a == 1 && pixelPosition.x < maskedSpriteTexture.width && pixelPosition.x > 0 && pixelPosition.y < maskedSpriteTexture.height && pixelPosition.y > 0){
 						if(!isMaskColor){
 							colorPixel = originalSpriteTexture.GetPixel(Mathf.CeilToInt( pixelPosition.x) ,Mathf.CeilToInt( pixelPosition.y));
-                            maskCOlor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(pixelPosition.x), Mathf.CeilToInt(pixelPosition.y));
+                            previousMaskedColor = maskedSpriteTexture.GetPixel(Mathf.CeilToInt(pixelPosition.x), Mathf.CeilToInt(pixelPosition.y));
                         }else{
 							colorPixel = maskColor;
 						}
@@ -292,8 +292,8 @@ public class newColoring1 : MonoBehaviour {
 						}else{
 							colorPixel = maskColor;
 						}
-						if(colorPixel.a != newAlphaVelue){
-							colorPixel.a = newAlphaVelue;
+						if(colorPixel.a != newAlphaValue){
+							colorPixel.a = newAlphaValue;
 							maskedSpriteTexture.SetPixel(Mathf.CeilToInt( pixelPosition.x),Mathf.CeilToInt( pixelPosition.y),colorPixel);
 						}
 					}

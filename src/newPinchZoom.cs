@@ -9,10 +9,10 @@ public class newPinchZoom : MonoBehaviour {
 	public int itemNum;
 
 	private bool detected = false;
-	private bool detected2 = false;
+	private bool pinchDetected = false;
 	Vector2 offset;
 	bool isMousePressed = false;
-	private bool imDoingSomething = false;
+	private bool isMoving = false;
 	Vector2 ScreenSize;
 	public GameObject parentObject;
 
@@ -34,7 +34,7 @@ public class newPinchZoom : MonoBehaviour {
 	static Vector3 prevPos = Vector3.zero;
 
 	void Awake(){
-		imDoingSomething = false;
+		isMoving = false;
 		ScreenSize = Camera.main.ScreenToWorldPoint(
 			new Vector2(Screen.width, Screen.height)
 		);
@@ -67,7 +67,7 @@ public class newPinchZoom : MonoBehaviour {
 				gameObject.transform.parent.position.y > 4.5f ||
 				gameObject.transform.parent.position.y < -3.3f
 			) {
-				if (!isdone && imDoingSomething) {
+				if (!isdone && isMoving) {
 					stickersonScroller.countCloans--;
 					// Destroys the parent, because the parent carries the visual and the
 					// transform.
@@ -81,7 +81,7 @@ public class newPinchZoom : MonoBehaviour {
 				gameObject.transform.parent.position.y > 4.5f ||
 				gameObject.transform.parent.position.y < -3.3f
 			) {
-				if (!isdone && imDoingSomething) {
+				if (!isdone && isMoving) {
 					stickersonScroller.countCloans--;
 					Destroy (gameObject.transform.parent.gameObject);
 				}
@@ -93,7 +93,7 @@ public class newPinchZoom : MonoBehaviour {
 				gameObject.transform.parent.position.y > 4.5f ||
 				gameObject.transform.parent.position.y < -3.3f
 			) {
-				if (!isdone && imDoingSomething) {
+				if (!isdone && isMoving) {
 					stickersonScroller.countCloans--;
 					Destroy (gameObject.transform.parent.gameObject);
 				}
@@ -105,7 +105,7 @@ public class newPinchZoom : MonoBehaviour {
 				gameObject.transform.parent.position.y > 4.5f ||
 				gameObject.transform.parent.position.y < -3.3f
 			) {
-				if (!isdone && imDoingSomething) {
+				if (!isdone && isMoving) {
 					stickersonScroller.countCloans--;
 					Destroy (gameObject.transform.parent.gameObject);
 				}
@@ -117,7 +117,7 @@ public class newPinchZoom : MonoBehaviour {
 				gameObject.transform.parent.position.y > 3.8f ||
 				gameObject.transform.parent.position.y < -3.3f
 			) {
-				if (!isdone && imDoingSomething) {
+				if (!isdone && isMoving) {
 					stickersonScroller.countCloans--;
 					Destroy (gameObject.transform.parent.gameObject);
 				}
@@ -130,7 +130,7 @@ public class newPinchZoom : MonoBehaviour {
 		}
 		// A single touch is ignored while a pinch is in progress, so lifting one finger after a
 		// pinch does not start a jump-drag.
-		if (Input.touchCount == 1 && !detected2) {
+		if (Input.touchCount == 1 && !pinchDetected) {
 			if (Utility.getTouched_Phase2D (0) == TouchPhase.Began && GetComponent<Collider2D> () == Physics2D.OverlapPoint (Utility.getPositionVector2())) {
 				// The offset keeps the grab point under the finger, so the item does not snap its
 				// center to the touch.
@@ -138,7 +138,7 @@ public class newPinchZoom : MonoBehaviour {
 					gameObject.transform.parent.position.x - (Utility.getPositionVector2 ().x), 
 					gameObject.transform.parent.position.y - (Utility.getPositionVector2 ().y));
 				detected = true;
-				imDoingSomething = true;
+				isMoving = true;
 			}
 
 			if (detected) {
@@ -147,83 +147,83 @@ public class newPinchZoom : MonoBehaviour {
 					transform.position.z);
 			}
 			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && detected) {
-				imDoingSomething = false;
+				isMoving = false;
 				detected = false;
-				detected2 = false;
+				pinchDetected = false;
 			}
 
 		} else if (Input.touchCount > 1) {
-			Vector3 vp=Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-			Vector3 vp1=Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position);
-			Vector2 v2 = new Vector2 (vp.x, vp.y);
-			Vector2 v21 = new Vector2 (vp1.x, vp1.y);
+			Vector3 world0=Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+			Vector3 world1=Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position);
+			Vector2 point0 = new Vector2 (world0.x, world0.y);
+			Vector2 point1 = new Vector2 (world1.x, world1.y);
 			// A pinch starts if either finger is on the item's collider, and it cancels any drag.
-			if (GetComponent<Collider2D> () == Physics2D.OverlapPoint (v2)
-				|| GetComponent<Collider2D> () == Physics2D.OverlapPoint (v21)) {
-				detected2 = true;
+			if (GetComponent<Collider2D> () == Physics2D.OverlapPoint (point0)
+				|| GetComponent<Collider2D> () == Physics2D.OverlapPoint (point1)) {
+				pinchDetected = true;
 				detected = false;
 			}
 			if (Utility.getTouched_Phase2D (1) == TouchPhase.Ended) {
-				detected2 = false;
+				pinchDetected = false;
 				detected = false;
 			}
 			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended) {
-				detected2 = false;
+				pinchDetected = false;
 				detected = false;
 			}
 		}
-		if (detected2) {
+		if (pinchDetected) {
 			checkForMultiTouch ();
 		}
 
 		if (AppController.isMatching) {
 			if (isSticker) {
 				if (!isdone) {
-					if (imDoingSomething) {
+					if (isMoving) {
 						// The match test uses the parent's local position and scale but this
 						// object's world rotation. The snap writes values back in the same spaces.
-						if (GenerateHand.match (base.gameObject.transform.parent.localPosition,
-							    base.gameObject.transform.eulerAngles, base.gameObject.transform.parent.localScale, itemNum)) {
+						if (GenerateHand.match (gameObject.transform.parent.localPosition,
+							    gameObject.transform.eulerAngles, gameObject.transform.parent.localScale, itemNum)) {
 
 							detected = false;
-							detected2 = false;
-							base.gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stickerPosition;
-							base.gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stickerRotation.z);
-							base.gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stickerSize;
+							pinchDetected = false;
+							gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stickerPosition;
+							gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stickerRotation.z);
+							gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stickerSize;
 							ShowParticles.Celebration ();
 							StickerDone ();
 
 							GetComponent<Collider2D>().enabled = false;
 							isdone = true;
-							imDoingSomething = false;
+							isMoving = false;
 						}
 					}
 				}
 			} else {
 				if (!isdone) {
-					if (imDoingSomething) {
+					if (isMoving) {
 						// A result of 0 or more means a single stone matched at that index. A
 						// result of -2 or less encodes a match that completes the design, with the
 						// index shifted and negated. A result of -1 means no match.
-						int po = GenerateHand.matchStone (base.gameObject.transform.parent.localPosition,
-							base.gameObject.transform.eulerAngles, base.gameObject.transform.parent.localScale, itemNum);
-						if (po >= 0) {
+						int stoneIndex = GenerateHand.matchStone (gameObject.transform.parent.localPosition,
+							gameObject.transform.eulerAngles, gameObject.transform.parent.localScale, itemNum);
+						if (stoneIndex >= 0) {
 							detected = false;
-							detected2 = false;
+							pinchDetected = false;
 							isdone = true;
 							GetComponent<Collider2D> ().enabled = false;
 							gameObject.transform.GetChild (0).gameObject.SetActive (false);
-							base.gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stonPosition[po];
-							base.gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stoneRotation [po].z);
-							base.gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stoneSize [po];
+							gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stonPosition[stoneIndex];
+							gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stoneRotation [stoneIndex].z);
+							gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stoneSize [stoneIndex];
 							ShowParticles.ClickCall (gameObject.transform.position);
 
 
 
-						} else if (po <= -2) {
+						} else if (stoneIndex <= -2) {
 							detected = false;
-							detected2 = false;
-							imDoingSomething = false;                            
+							pinchDetected = false;
+							isMoving = false;                            
 							GetComponent<Collider2D>().enabled = false;
 							ShowParticles.Celebration ();
 							ShowParticles.ClickCall (gameObject.transform.position);
@@ -231,11 +231,11 @@ public class newPinchZoom : MonoBehaviour {
 
 							isdone = true;
 							// Decodes the index: -2 gives 0 and -5 gives 3.
-							po += 2;
-							po *= -1;
-							base.gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stonPosition[po];
-							base.gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stoneRotation [po].z);
-							base.gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stoneSize [po];
+							stoneIndex += 2;
+							stoneIndex *= -1;
+							gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stonPosition[stoneIndex];
+							gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stoneRotation [stoneIndex].z);
+							gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stoneSize [stoneIndex];
 						}
 					}
 				}
@@ -252,9 +252,9 @@ public class newPinchZoom : MonoBehaviour {
 	private void StickerDone() {      
 
 		isStickerMatched = true;
-		base.gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stickerPosition;
-		base.gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stickerRotation.z);
-		base.gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stickerSize;
+		gameObject.transform.parent.localPosition = AppController.curentHand.fingers[AppController.previousFinger].stickerPosition;
+		gameObject.transform.eulerAngles =  new Vector3 (0f, 0f, AppController.curentHand.fingers [AppController.previousFinger].stickerRotation.z);
+		gameObject.transform.parent.localScale = AppController.curentHand.fingers [AppController.previousFinger].stickerSize;
 		finalAnim.SetActive(true);
 
 	}

@@ -19,12 +19,12 @@ public class replaybtn : MonoBehaviour {
         if(Utility.isClicked_2D(GetComponent<Collider2D>())){
            
             // Finds only active objects tagged stickers; inactive stickers survive a replay.
-            GameObject[] AllSticker = GameObject.FindGameObjectsWithTag("stickers");
+            GameObject[] allStickers = GameObject.FindGameObjectsWithTag("stickers");
 
-			foreach (GameObject GO in AllSticker) {
+			foreach (GameObject sticker in allStickers) {
 				// Destroy takes effect at the end of the frame, so the stickers still exist for
 				// the rest of this frame.
-				GameObject.Destroy (GO);
+				GameObject.Destroy (sticker);
           
 			}
         }
