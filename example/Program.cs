@@ -1,5 +1,5 @@
-// The start: plays the engine's part. It builds the first three scenes as the scene files hold
-// them, feeds taps frame by frame and prints what the game did.
+// Plays the engine's part. It builds the first three scenes as the scene files hold them, feeds
+// taps frame by frame and prints what the game did.
 using System;
 using System.Linq;
 using Firebase.Analytics;
