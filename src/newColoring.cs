@@ -203,16 +203,16 @@ public class newColoring : MonoBehaviour
                                 // The segment between the last and current pointer positions is
                                 // filled by stepping along its longer axis, so fast drags leave no
                                 // gaps between brush stamps.
-                                float y_ = Input.mousePosition.y - lastTouchMovePosition.y;
-                                float x_ = Input.mousePosition.x - lastTouchMovePosition.x;
-                                // When x_ is zero this division gives infinity or NaN. That is why
-                                // the x_ == 0 branch is tested first and the slope is never used
+                                float dy = Input.mousePosition.y - lastTouchMovePosition.y;
+                                float dx = Input.mousePosition.x - lastTouchMovePosition.x;
+                                // When dx is zero this division gives infinity or NaN. That is why
+                                // the dx == 0 branch is tested first and the slope is never used
                                 // there.
-                                float slope = (y_) / (x_);
+                                float slope = (dy) / (dx);
                                 float c = Input.mousePosition.y - slope * Input.mousePosition.x;
                                 // This is a vertical segment: x stays fixed and y steps from the
                                 // lower end to the upper end.
-                                if (x_ == 0)
+                                if (dx == 0)
                                 {
                                     float yyll, xxll, yyhh, xxhh;
                                     xxll = lastTouchMovePosition.x;
@@ -385,9 +385,9 @@ public class newColoring : MonoBehaviour
                 // The touch is made relative to the sprite's lower-left corner in screen space,
                 // then passed through AppController.getRWidth and getRHeight to get texture pixels
                 // before centring the brush on it.
-                Vector2 tmppos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
-                Vector2 rectStart = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2, AppController.getRHeight(tmppos.y) - brushTexture.height / 2);
-                Vector2 rectEnd = new Vector2(AppController.getRWidth(tmppos.x) + brushTexture.width / 2, AppController.getRHeight(tmppos.y) + brushTexture.height / 2);
+                Vector2 touchInRectPixels = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
+                Vector2 rectStart = new Vector2(AppController.getRWidth(touchInRectPixels.x) - brushTexture.width / 2, AppController.getRHeight(touchInRectPixels.y) - brushTexture.height / 2);
+                Vector2 rectEnd = new Vector2(AppController.getRWidth(touchInRectPixels.x) + brushTexture.width / 2, AppController.getRHeight(touchInRectPixels.y) + brushTexture.height / 2);
 
                 int startx = Mathf.RoundToInt(rectStart.x);
                 int starty = Mathf.RoundToInt(rectStart.y);
@@ -463,12 +463,12 @@ public class newColoring : MonoBehaviour
                 }
                 break;
             case ACTION.DISAPPEAR:
-                tmppos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
+                touchInRectPixels = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
                 for (int i = 0; i < brushTexture.width; i++)
                 {
                     for (int j = 0; j < brushTexture.height; j++)
                     {
-                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
+                        Vector2 testPos = new Vector2(AppController.getRWidth(touchInRectPixels.x) - brushTexture.width / 2 + i, AppController.getRHeight(touchInRectPixels.y) - brushTexture.height / 2 + j);
                         // This only touches pixels where the brush alpha is exactly 1, with the
                         // position strictly inside the texture. Row 0 and column 0 are never
                         // painted.
@@ -506,12 +506,12 @@ public class newColoring : MonoBehaviour
         switch (action)
         {
             case ACTION.APPEAR:
-                Vector2 tmppos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
+                Vector2 touchInRectPixels = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
                 for (int i = 0; i < brushTexture.width; i++)
                 {
                     for (int j = 0; j < brushTexture.height; j++)
                     {
-                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
+                        Vector2 testPos = new Vector2(AppController.getRWidth(touchInRectPixels.x) - brushTexture.width / 2 + i, AppController.getRHeight(touchInRectPixels.y) - brushTexture.height / 2 + j);
 
                         if (brushTextureColor[i, j].a == 1 && testPos.x < maskedSpriteTexture.width && testPos.x > 0 && testPos.y < maskedSpriteTexture.height && testPos.y > 0)
                         {
@@ -532,13 +532,13 @@ public class newColoring : MonoBehaviour
                 maskedSpriteTexture.Apply();
                 break;
             case ACTION.DISAPPEAR:
-                tmppos = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
+                touchInRectPixels = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);
                 for (int i = 0; i < brushTexture.width; i++)
                 {
                     for (int j = 0; j < brushTexture.height; j++)
                     {
 
-                        Vector2 testPos = new Vector2(AppController.getRWidth(tmppos.x) - brushTexture.width / 2 + i, AppController.getRHeight(tmppos.y) - brushTexture.height / 2 + j);
+                        Vector2 testPos = new Vector2(AppController.getRWidth(touchInRectPixels.x) - brushTexture.width / 2 + i, AppController.getRHeight(touchInRectPixels.y) - brushTexture.height / 2 + j);
                         if (brushTexture.GetPixel(i, j).a == 1 && testPos.x < maskedSpriteTexture.width && testPos.x > 0 && testPos.y < maskedSpriteTexture.height && testPos.y > 0)
                         {
                             if (!isMaskColor)
